@@ -1,0 +1,55 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+public class GPMoveCh1 : MonoBehaviour
+{
+    private float RandomTime;
+    private bool isFlipCh;
+
+    private void Start()
+    {
+        RandomTime = UnityEngine.Random.Range(9.5f, 10.5f);
+        base.StartCoroutine("MoveCh1");
+    }
+
+    private void Update()
+    {
+    }
+
+    private void Ch1Function()
+    {
+        if (!isFlipCh)
+        {
+            RandomTime = UnityEngine.Random.Range(9.5f, 10.5f);
+            base.transform.localScale = new Vector3(-1f, 1f, 1f);
+            isFlipCh = true;
+        }
+        else
+        {
+            RandomTime = UnityEngine.Random.Range(9.5f, 10.5f);
+            base.transform.localScale = new Vector3(1f, 1f, 1f);
+            isFlipCh = false;
+        }
+    }
+
+    private IEnumerator MoveCh1()
+    {
+        yield return new WaitForSeconds(0f);
+        iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
+        {
+            "position",
+            new Vector3(-700f, 373f),
+            "time",
+            RandomTime,
+            "easeType",
+            iTween.EaseType.linear,
+            "islocal",
+            true,
+            "looptype",
+            iTween.LoopType.pingPong
+        }));
+        base.InvokeRepeating("Ch1Function", RandomTime, RandomTime);
+        yield break;
+    }
+}
