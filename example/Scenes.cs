@@ -151,7 +151,8 @@ public static class Scenes
 				named [money].AddComponent<BoxCollider2D> ();
 		}
 		arrays ["walletHaveDollars"] = Split ("Cash5 Cash10 Cash15 Cash20 Cash25 Cash30 Cash35 Cash40 Cash45 Cash50").Select (Get).ToArray ();
-		arrays ["AmountPopup"] = Enumerable.Range (1, 10).Select (i => new GameObject ("Amount" + i * 5, canvas)).ToArray ();
+		Tree (null, "Amount5 Amount10 Amount15 Amount20 Amount25 Amount30 Amount35 Amount40 Amount45 Amount50");
+		arrays ["AmountPopup"] = Enumerable.Range (1, 10).Select (i => Get ("Amount" + i * 5)).ToArray ();
 		Add<ItemCollideWithBelt> ("BeltDrop");
 		Add<calculationScript> ("belt1");
 		Add<GameManageScript> ("GameManager");

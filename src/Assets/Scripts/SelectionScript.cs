@@ -37,6 +37,7 @@ public class SelectionScript : MonoBehaviour {
 	void Start () {
 
 		FAdeObj.GetComponent<EasyTween>().OpenCloseObjectAnimation();
+		StartCoroutine(StartAnimations());
 	
 		if(PlayerPrefs.GetInt("FirstTimeRun")==0)
 		{

@@ -284,7 +284,7 @@ public class LevelTargetScript : MonoBehaviour
 			if(PlayerPrefs.GetInt("BarCode" + StaticVariables.CatergorySelect) == 0)
 			{
 				BarCodeMenu.SetActive(true);
-				if(PlayerPrefs.GetInt("TotalCoins") <1000)
+				if(PlayerPrefs.GetInt("TotalCoins") <700)
 				{
 					BarCodeMenu.transform.GetChild(2).transform.gameObject.SetActive(false);
 					BuyNowBtn.SetActive(false);
@@ -305,7 +305,7 @@ public class LevelTargetScript : MonoBehaviour
 				if(PlayerPrefs.GetInt("NFC1") == 0)
 				{
 					NFCMEnu.SetActive(true);
-					if(PlayerPrefs.GetInt("TotalCoins") <700)
+					if(PlayerPrefs.GetInt("TotalCoins") <1000)
 					{
 						NFCMEnu.transform.GetChild(2).transform.gameObject.SetActive(false);
 						BuyNowBtn.SetActive(false);
@@ -324,7 +324,7 @@ public class LevelTargetScript : MonoBehaviour
 				if(PlayerPrefs.GetInt("NFC2") == 0)
 				{
 					NFCMEnu.SetActive(true);
-					if(PlayerPrefs.GetInt("TotalCoins") <700)
+					if(PlayerPrefs.GetInt("TotalCoins") <1000)
 					{
 						NFCMEnu.transform.GetChild(2).transform.gameObject.SetActive(false);
 						BuyNowBtn.SetActive(false);
@@ -343,7 +343,7 @@ public class LevelTargetScript : MonoBehaviour
 				if(PlayerPrefs.GetInt("NFC3") == 0)
 				{
 					NFCMEnu.SetActive(true);
-					if(PlayerPrefs.GetInt("TotalCoins") <700)
+					if(PlayerPrefs.GetInt("TotalCoins") <1000)
 					{
 						NFCMEnu.transform.GetChild(2).transform.gameObject.SetActive(false);
 						BuyNowBtn.SetActive(false);

@@ -457,7 +457,7 @@ public class calculationScript : MonoBehaviour {
 
 				if (StaticVariables.CatergorySelect == 3) {
 					if (TotalCount == StaticVariables.CandiesItemsPrice [StaticVariables.RandomItem - 1]) {
-					
+						LastCount += TotalCount;
 						ItemCalculationDone ();
 					} else {
 						HintPositionFindAndSet ();
