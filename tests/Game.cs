@@ -6,11 +6,12 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// A new game in the example host, played through its commands, with what the game printed since the last call.
+// A new game in the example host, started at the first command after the saved game is set, played through its commands, with what the game printed since the last call.
 public class Game
 {
 	readonly StringWriter log = new StringWriter ();
 	int read;
+	bool started;
 
 	public Game ()
 	{
@@ -19,11 +20,13 @@ public class Game
 		typeof(StaticVariables).TypeInitializer.Invoke (null, null);
 		UnityEngine.Random.InitState (7);
 		Engine.Out = log;
-		Host.Start (null);
 	}
 
 	public string Do (params string[] commands)
 	{
+		if (!started)
+			Host.Start (null);
+		started = true;
 		foreach (string c in commands)
 			Host.Do (c);
 		string said = log.ToString ().Substring (read);
@@ -31,7 +34,23 @@ public class Game
 		return said;
 	}
 
-	public string Log { get { return log.ToString (); } }
+	public static void Save (string key, int value)
+	{
+		PlayerPrefs.SetInt (key, value);
+	}
+
+	public static void SaveAllUnlocked ()
+	{
+		Save ("FirstTimeRun", 1);
+		Save ("SecondCategory", 1);
+		Save ("ThirdCategory", 1);
+		for (int c = 1; c <= 3; c++) {
+			PlayerPrefsX.SetIntArray ("Catergory" + c, new[] { 3, 3, 3, 3, 3, 3, 3, 3, 3, 3 });
+			PlayerPrefsX.SetIntArray ("Catergory" + c + "Unlock", new[] { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 });
+			Save ("FirstTimeCategory" + c, 1);
+			Save ("Bags" + c, 20);
+		}
+	}
 
 	public string Show (string name)
 	{
