@@ -1,5 +1,8 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Loader;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -9,6 +12,7 @@ using Xunit;
 // A new game in the example host, started at the first command after the saved game is set, played through its commands, with what the game printed since the last call.
 public class Game
 {
+	static readonly Type pristine = new AssemblyLoadContext (null).LoadFromAssemblyPath (typeof(StaticVariables).Assembly.Location).GetType ("StaticVariables");
 	readonly StringWriter log = new StringWriter ();
 	int read;
 	bool started;
@@ -17,7 +21,10 @@ public class Game
 	{
 		PlayerPrefs.DeleteAll ();
 		ConsoliAds.Instance.asked.Clear ();
-		typeof(StaticVariables).TypeInitializer.Invoke (null, null);
+		foreach (FieldInfo f in typeof(StaticVariables).GetFields (BindingFlags.Static | BindingFlags.Public)) {
+			object value = pristine.GetField (f.Name).GetValue (null);
+			f.SetValue (null, value is Array ? ((Array)value).Clone () : value);
+		}
 		UnityEngine.Random.InitState (7);
 		Engine.Out = log;
 	}
@@ -41,6 +48,7 @@ public class Game
 
 	public static void SaveAllUnlocked ()
 	{
+		Save ("CoinsGiveOnce", 1);
 		Save ("FirstTimeRun", 1);
 		Save ("SecondCategory", 1);
 		Save ("ThirdCategory", 1);
@@ -75,7 +83,7 @@ public class Game
 	public void ToLevel (int category, int level)
 	{
 		ToSelection ();
-		Do ("tap " + new[] { "DrinksItemCategory1", "SweetsItemCategory2", "SnacksItemCategory3" } [category - 1], "wait 1", "tap Level" + level, "wait 2.5");
+		Do ("tap " + new[] { "DrinksItemCategory1", "SweetsItemCategory2", "SnacksItemCategory3" } [category - 1], "wait 1", "tap Level" + level, "wait 3");
 	}
 
 	public void StartLevel ()

@@ -76,7 +76,7 @@ namespace UnityEngine
 
 		public override string ToString ()
 		{
-			return string.Format (CultureInfo.InvariantCulture, "({0:0.0}, {1:0.0}, {2:0.0})", x, y, z);
+			return string.Format (CultureInfo.InvariantCulture, "({0:0.0}, {1:0.0}, {2:0.0})", x + 0f, y + 0f, z + 0f);
 		}
 	}
 
