@@ -115,7 +115,7 @@ public class Game
 
 	public void Pick ()
 	{
-		Do ("drag Items" + Ordered () + " BeltDrop", "wait 1.5");
+		Do ("drag Items" + Ordered () + " BeltDrop", "wait 2");
 	}
 
 	public void Ring ()
