@@ -17,7 +17,7 @@ public class Game
 	int read;
 	bool started;
 
-	public Game ()
+	public Game (int seed = 7)
 	{
 		PlayerPrefs.DeleteAll ();
 		ConsoliAds.Instance.asked.Clear ();
@@ -25,7 +25,7 @@ public class Game
 			object value = pristine.GetField (f.Name).GetValue (null);
 			f.SetValue (null, value is Array ? ((Array)value).Clone () : value);
 		}
-		UnityEngine.Random.InitState (7);
+		UnityEngine.Random.InitState (seed);
 		Engine.Out = log;
 	}
 
