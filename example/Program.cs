@@ -99,7 +99,8 @@ public static class Host
 		GameObject g = Find (name, false);
 		if (g == null)
 			return;
-		string text = name + ": " + (g.activeInHierarchy ? "active" : "inactive") + ", position " + g.transform.localPosition + ", scale " + g.transform.localScale + ", tag " + g.tag;
+		string text = name + ": " + (g.activeInHierarchy ? "active" : "inactive") + ", position " + g.transform.localPosition + ", scale " + g.transform.localScale
+			+ ", rotation " + g.transform.localRotation.eulerAngles + ", tag " + g.tag;
 		foreach (Text t in g.GetComponents<Text> ())
 			text += ", text \"" + t.text + "\"" + (t.enabled ? "" : " hidden");
 		foreach (Image i in g.GetComponents<Image> ())

@@ -165,6 +165,6 @@ public class Game
 		PayCash ();
 		if (!Active ("CashSlip"))
 			GiveChange ();
-		Do ("drag CashSlip Wallet", "wait 6");
+		Do ("drag CashSlip Wallet", "wait 10");
 	}
 }

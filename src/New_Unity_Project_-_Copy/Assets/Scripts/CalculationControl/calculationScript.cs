@@ -559,7 +559,7 @@ public class calculationScript : MonoBehaviour {
 
 		int j = CustomerCollection.transform.childCount - 1;
 		//Reset Customer Dollars
-		if (j > 0) {
+		if (j >= 0) {
 			
 			int childValue = 0;
 			while (j >= 0) {
