@@ -117,8 +117,8 @@ public static class Scenes
 			+ " StorePopup{MainIcon CoinsTab PowerUpsTab MachinesTab InAppMain{Coin1 Coin2 Coin3 specialCoinsBtn}"
 			+ " PowerUpMain{BagsBtn RobotBtn CandyBtn} PaymentMain{ATmBtn BarCodeBtn NFCBtn} BackButtonStore CloseButtonStore}"
 			+ " SpecialPopup{SpecialBuy CloseButtonSpecial} NotEnoughObj{CloseNotEnough} SaveMePopup{GreenBar SaveBtn}"
-			+ " LevelFailed{RetryBtn FailHomeBtn} LevelComplete{Star1 Star2 Star3 CoinsGotText NextBtn}"
-			+ " PausePopup{ResumeBtn RestartBtn HomeBtn LevelsBtn RateBtn CloseButtonPause} settingPopup{CloseButtonSetting}"
+			+ " LevelFailed{RetryBtn FailHomeBtn} LevelComplete{Star1 Star2 Star3 CoinsGotText LevelsBtn}"
+			+ " PausePopup{ResumeBtn RestartBtn HomeBtn RateBtn CloseButtonPause} settingPopup{CloseButtonSetting}"
 			+ " CompleteParticle{Particle1 Particle2 Particle3 Particle4}");
 		Get ("GameObject_1").name = "GameObject 1";
 		for (int i = 0; i <= 9; i++) {
@@ -188,7 +188,7 @@ public static class Scenes
 			"BagsBtn bagClicked", "RobotBtn robotClicked", "CandyBtn candyClicked", "ATmBtn creditCardClicked",
 			"BarCodeBtn barCodeClicked", "NFCBtn nfcClicked", "BagsTopBtn BagsButtonTop", "CoinsBtn CoinsButton",
 			"CandyTopBtn CandyButtonTop", "RobotTopBtn RobotButtonTop", "SaveBtn SaveWithCandy", "FreeCoinsBtn FreeRewardedCoinsClick",
-			"BackBtn BackButton", "LevelsBtn LevelSelectionButton", "NextBtn LevelSelectionButton", "ButtonDot dotClick",
+			"BackBtn BackButton", "LevelsBtn LevelSelectionButton", "ButtonDot dotClick",
 			"PlusButtonObj PlusButton", "ClearButtonOBj ClearButton", "TotalButtonObj TotalButton", "AtmDot dotClick2",
 			"AtmOK OkButton", "AtmClear ClearButton2", "ATMScannerMachine AtmMachineButton");
 		for (int i = 0; i <= 9; i++)

@@ -39,7 +39,7 @@ public class LevelEndTests
 		Assert.Equal ("1,1,0,0,0,0,0,0,0,0", PlayerPrefs.GetString ("Catergory1Unlock"));
 		Assert.Equal (3, PlayerPrefs.GetInt ("Bags1"));
 		Assert.Equal ("100", g.Text ("TotalCoins"));
-		g.Do ("tap NextBtn", "wait 2", "tap DrinksItemCategory1", "wait 1.5");
+		g.Do ("tap LevelsBtn", "wait 2", "tap DrinksItemCategory1", "wait 1.5");
 		Assert.Contains ("button on", g.Show ("Level2"));
 		Assert.Contains ("image LevelsClear1", g.Show ("Level1"));
 		Assert.Contains ("Scene loaded: GamePlay", g.Do ("tap Level2", "wait 2.1"));
@@ -96,7 +96,7 @@ public class LevelEndTests
 		g = AtLevel (10);
 		for (int i = 0; i < 8; i++)
 			RobotAfter (g, 0);
-		g.Do ("tap NextBtn", "wait 2");
+		g.Do ("tap LevelsBtn", "wait 2");
 		Assert.Contains ("button on", g.Show ("SweetsItemCategory2"));
 	}
 
