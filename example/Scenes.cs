@@ -307,7 +307,6 @@ public static class Scenes
 
 	static Button Button (GameObject g, string handler, object value)
 	{
-		named [g.name] = named.ContainsKey (g.name) ? named [g.name] : g;
 		MonoBehaviour script = scripts.First (s => s.GetType ().GetMethod (handler) != null);
 		MethodInfo m = script.GetType ().GetMethod (handler);
 		ParameterInfo[] p = m.GetParameters ();
