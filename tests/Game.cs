@@ -120,7 +120,7 @@ public class Game
 
 	public void Ring ()
 	{
-		Type (Price (StaticVariables.RandomItem));
+		Type (Price (Ordered ()));
 		Do ("tap PlusButtonObj", "wait 1");
 	}
 
@@ -131,7 +131,7 @@ public class Game
 
 	public void FillOrder ()
 	{
-		while (!Active ("popup2") && !Active ("popup5") && !Active ("popup6")) {
+		for (int item = 0; item < 8 && !Active ("popup2") && !Active ("popup5") && !Active ("popup6"); item++) {
 			Pick ();
 			Ring ();
 			Bag ();

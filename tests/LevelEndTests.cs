@@ -30,7 +30,7 @@ public class LevelEndTests
 		g.Serve ();
 		g.Serve ();
 		g.Do ("wait 3");
-		Assert.True (ConsoliAds.Instance.asked.Contains ("ShowInterstitial 2"), g.Show ("LevelComplete") + g.Show ("LevelFailed") + g.Show ("NoOfCustomersDoneText") + string.Join (",", ConsoliAds.Instance.asked) + StaticVariables.CustomerCoins);
+		Assert.Contains ("ShowInterstitial 2", ConsoliAds.Instance.asked);
 		Assert.Contains ("position (0.0, 0.0, 0.0)", g.Show ("LevelComplete"));
 		Assert.Equal ("50", g.Text ("CoinsGotText"));
 		Assert.Contains ("scale (1.0, 1.0, 1.0)", g.Show ("Star2"));
