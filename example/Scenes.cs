@@ -223,7 +223,7 @@ public static class Scenes
 		Inactive (string.Join (" ", named.Keys.Where (k => k.Contains ("Hint") || Regex.IsMatch (k, "^(popup\\d|Cash\\d+|Amount\\d+|CounterC\\d|ItemOnBelt\\d)$")))
 			+ " CustomerPoint unlockPopup AtmMenu BarCodeMenu NFCMEnu ATMIcon NFCIcon ScreenMonitor BarCodeMachine CreditCard ATMCard"
 			+ " NFCMobile CashSlip CashSlip2 AtmCalculator WrongAmountText NotEnoughObj specialBtn specialCoinsBtn settingHomeBtn MusicBtn"
-			+ " SoundBtn PausePopup InAppMain PowerUpMain PaymentMain TargetText1 TargetText2 LoadingScreen Cash1 Cash2");
+			+ " SoundBtn PausePopup PowerUpMain PaymentMain TargetText1 TargetText2 LoadingScreen Cash1 Cash2");
 	}
 
 	static void LoadingScreen ()

@@ -159,7 +159,7 @@ public class LevelTargetTests
 		Assert.Contains ("position (0.0, 0.0, 0.0)", g.Show ("SpecialPopup"));
 		g.Do ("tap CoinsBuyBtn", "wait 1");
 		Assert.Contains ("position (0.0, 0.0, 0.0)", g.Show ("StorePopup"));
-		g.Do ("tap CoinsTab", "tap Coin2");
+		g.Do ("tap Coin2");
 		AndroidInAppPurchases.ConfirmPending ();
 		Assert.True (g.Active ("BuyNowBtn") && g.Active ("BarCodeBuy"));
 		Assert.False (g.Active ("CoinsBuyBtn"));
@@ -205,7 +205,7 @@ public class LevelTargetTests
 	public void CoinPacksAreCreditedOnlyWhenTheBillingConfirms ()
 	{
 		Game g = AtLevel (1, 100);
-		g.Do ("tap storeBtn", "wait 1", "tap CoinsTab");
+		g.Do ("tap storeBtn", "wait 1");
 		string[] packs = { "Coin1", "Coin2", "Coin3" };
 		int[] credit = { 100, 500, 1000 };
 		int coins = 100;
