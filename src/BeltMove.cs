@@ -4,7 +4,7 @@ public class BeltMove : MonoBehaviour {
 	public float speed;
 	public float resetDistance;
 	public float initialDistance;
-	bool isVertical;
+	public bool isVertical;
 	// Use this for initialization
 	void Start () {
 		

@@ -79,7 +79,9 @@ public class LevelEndTests
 		RobotAfter (g, 30);
 		Assert.Contains ("Target Fail78", g.Do ("wait 30", "tap RobotTopBtn", "wait 7"));
 		g.Do ("wait 1");
-		Assert.Contains ("position (0.0, 20.0, 0.0)", g.Show ("LevelFailed"));
+		Assert.Contains ("position (0.0, 0.0, 0.0)", g.Show ("LevelFailed"));
+		Assert.Contains ("ShowInterstitial 2", ConsoliAds.Instance.asked);
+		Assert.Equal (0f, Time.timeScale);
 		Assert.Contains ("Scene loaded: GamePlay", g.Do ("tap RetryBtn", "wait 0.1"));
 		Assert.Equal ("0,0,3,3,3,3,3,3,0,0", PlayerPrefs.GetString ("Catergory1"));
 	}
@@ -153,7 +155,7 @@ public class LevelEndTests
 				g.Do ("wait 64");
 			Assert.Contains ("position (0.0, -800.0, 0.0)", g.Show ("LevelFailed"));
 			g.Do ("wait 64");
-			Assert.Contains ("position (0.0, 20.0, 0.0)", g.Show ("LevelFailed"));
+			Assert.Contains ("position (0.0, 0.0, 0.0)", g.Show ("LevelFailed"));
 		}
 	}
 
@@ -169,6 +171,7 @@ public class LevelEndTests
 		Assert.Equal ("03:11", g.Text ("TimerText"));
 		g.Do ("wait 300");
 		Assert.Equal ("00:00", g.Text ("TimerText"));
-		Assert.Contains ("position (0.0, 20.0, 0.0)", g.Show ("LevelFailed"));
+		Assert.Contains ("position (0.0, 0.0, 0.0)", g.Show ("LevelFailed"));
+		Assert.Equal (0f, Time.timeScale);
 	}
 }

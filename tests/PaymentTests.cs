@@ -68,7 +68,11 @@ public class PaymentTests
 		Assert.Equal ("3.5", g.Text ("ReturnTextObj"));
 		g.Do ("drag 2D(Clone) Wallet", "wait 1.1");
 		Assert.Equal ("1.5", g.Text ("ReturnTextObj"));
-		g.Do ("drag 1D(Clone) Wallet", "wait 1.1", "drag 50C(Clone) Wallet", "wait 1");
+		g.Do ("drag 25C(Clone) Wallet", "wait 1.1");
+		Assert.Equal ("1.25", g.Text ("ReturnTextObj"));
+		g.Do ("drag 5D(Clone) Wallet", "wait 0.6");
+		Assert.Equal ("1.25", g.Text ("ReturnTextObj"));
+		g.Do ("drag 1D(Clone) Wallet", "wait 1.1", "drag 25C(Clone) Wallet", "wait 1");
 		Assert.Equal ("0", g.Text ("ReturnTextObj"));
 		Assert.False (g.Active ("popup4"));
 		Assert.True (g.Active ("CashSlip"));

@@ -52,7 +52,6 @@ public class LevelTimer : MonoBehaviour
 	{
 				yield return new WaitForSeconds (0.4F);
 				TransBG.SetActive (true);
-				Time.timeScale = 0f;
 				image.AddComponent<TweenPosition> ();
 				image.GetComponent<TweenPosition>().from = image.transform.localPosition;
 				image.GetComponent<TweenPosition>().to = new Vector3(0,20,0);
@@ -68,5 +67,6 @@ public class LevelTimer : MonoBehaviour
 				image.GetComponent<TweenPosition>().enabled = true;	
 				yield return new WaitForSeconds (0.1f);
 				Destroy(image.GetComponent<TweenPosition>());		
+				Time.timeScale = 0f;
 	}
 }

@@ -259,9 +259,9 @@ public class LevelTargetScript : MonoBehaviour
 					StartCoroutine ("PopupAnimation2",this.LevelTargetPopup);
 				}
 			}
-			else if(StaticVariables.CatergorySelect == 3)
+			else if(StaticVariables.CatergorySelect >= 3)
 			{
-				if(PlayerPrefs.GetInt("AtmCard3") == 0)
+				if(PlayerPrefs.GetInt("AtmCard" + StaticVariables.CatergorySelect) == 0)
 				{
 					AtmMenu.SetActive(true);
 					if(PlayerPrefs.GetInt("TotalCoins") <500)
@@ -273,7 +273,7 @@ public class LevelTargetScript : MonoBehaviour
 					}
 					unlockPopup.SetActive(true);
 				}
-				else if(PlayerPrefs.GetInt("AtmCard3") == 1)
+				else if(PlayerPrefs.GetInt("AtmCard" + StaticVariables.CatergorySelect) == 1)
 				{
 					StartCoroutine ("PopupAnimation2",this.LevelTargetPopup);
 				}
@@ -338,9 +338,9 @@ public class LevelTargetScript : MonoBehaviour
 					StartCoroutine ("PopupAnimation2",this.LevelTargetPopup);
 				}
 			}
-			else if(StaticVariables.CatergorySelect == 3)
+			else if(StaticVariables.CatergorySelect >= 3)
 			{
-				if(PlayerPrefs.GetInt("NFC3") == 0)
+				if(PlayerPrefs.GetInt("NFC" + StaticVariables.CatergorySelect) == 0)
 				{
 					NFCMEnu.SetActive(true);
 					if(PlayerPrefs.GetInt("TotalCoins") <1000)
@@ -352,7 +352,7 @@ public class LevelTargetScript : MonoBehaviour
 					}
 					unlockPopup.SetActive(true);
 				}
-				else if(PlayerPrefs.GetInt("NFC3") == 1)
+				else if(PlayerPrefs.GetInt("NFC" + StaticVariables.CatergorySelect) == 1)
 				{
 					StartCoroutine ("PopupAnimation2",this.LevelTargetPopup);
 				}

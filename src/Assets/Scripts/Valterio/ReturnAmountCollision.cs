@@ -464,7 +464,7 @@ public class ReturnAmountCollision : MonoBehaviour {
 			return true ;
 		}else if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout){
 			ReturnRupee = StaticVariables.ReturnAmout - StaticVariables.AmountCalculationForCustomer;
-			ReturnRupee = (float)System.Math.Round((double)ReturnRupee, (int)1) ;
+			ReturnRupee = (float)System.Math.Round((double)ReturnRupee, (int)2) ;
             if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CatergorySelect) == 0)
             {
                 ReturnTextMachine.GetComponent<Text>().text = ReturnRupee.ToString();
@@ -478,7 +478,7 @@ public class ReturnAmountCollision : MonoBehaviour {
 			StaticVariables.AmountCalculationForCustomer -= ReturnSelect;
 			StaticVariables.AmountCalculationForCustomer = (float)System.Math.Round((double)StaticVariables.AmountCalculationForCustomer, (int)2) ;
 			ReturnRupee = StaticVariables.ReturnAmout - StaticVariables.AmountCalculationForCustomer;
-			ReturnRupee = (float)System.Math.Round((double)ReturnRupee, (int)1) ;
+			ReturnRupee = (float)System.Math.Round((double)ReturnRupee, (int)2) ;
             if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CatergorySelect) == 0)
             {
                 ReturnTextMachine.GetComponent<Text>().text = ReturnRupee.ToString();

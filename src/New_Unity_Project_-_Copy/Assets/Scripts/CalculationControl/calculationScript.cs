@@ -1024,7 +1024,6 @@ public class calculationScript : MonoBehaviour {
 
             TransBG.SetActive(true);
 
-            Time.timeScale = 0;
             image.AddComponent<TweenPosition>();
             image.GetComponent<TweenPosition>().from = image.transform.localPosition;
             image.GetComponent<TweenPosition>().to = new Vector3(0, 20, 0);
@@ -1041,6 +1040,7 @@ public class calculationScript : MonoBehaviour {
             image.GetComponent<TweenPosition>().enabled = true;
             yield return new WaitForSeconds(0.1f);
             Destroy(image.GetComponent<TweenPosition>());
+            Time.timeScale = 0;
 			//Show Ads When Level Fail
 			ConsoliAds.Instance.ShowInterstitial (2);
 		}
