@@ -103,7 +103,7 @@ public class Game
 
 	public string Price (int item)
 	{
-		string[][] lists = { StaticVariables.HallowenPriceList, StaticVariables.CosmeticsPriceList, StaticVariables.CandiesPriceList };
+		string[][] lists = { StaticVariables.DrinksPriceList, StaticVariables.SweetsPriceList, StaticVariables.SnacksPriceList };
 		return lists [StaticVariables.CatergorySelect - 1] [item - 1];
 	}
 

@@ -313,7 +313,7 @@ public class CollisionDetection : MonoBehaviour
 	public void HintPositionFindAndSet ()
 	{
 		if (StaticVariables.CatergorySelect == 1) {
-			string price = StaticVariables.HallowenPriceList [StaticVariables.RandomItem - 1];
+			string price = StaticVariables.DrinksPriceList [StaticVariables.RandomItem - 1];
 			if (price [0] == '1') {
 				HintObj.transform.localPosition = new Vector2 (-88f, -4f);
 			} else if (price [0] == '2')
@@ -335,7 +335,7 @@ public class CollisionDetection : MonoBehaviour
 			else if (price [0] == '9')
 				HintObj.transform.localPosition = new Vector2 (85f, -100f);
 		} else if (StaticVariables.CatergorySelect == 2) {
-			string pr = StaticVariables.CosmeticsPriceList [StaticVariables.RandomItem - 1];
+			string pr = StaticVariables.SweetsPriceList [StaticVariables.RandomItem - 1];
 			if (pr [0] == '1') {
 				HintObj.transform.localPosition = new Vector2 (-88f, -4f);
 			} else if (pr [0] == '2')
@@ -357,7 +357,7 @@ public class CollisionDetection : MonoBehaviour
 			else if (pr [0] == '9')
 				HintObj.transform.localPosition = new Vector2 (85f, -100f);
 		} else if (StaticVariables.CatergorySelect == 3) {
-			string pri = StaticVariables.CandiesPriceList [StaticVariables.RandomItem - 1];
+			string pri = StaticVariables.SnacksPriceList [StaticVariables.RandomItem - 1];
 			if (pri [0] == '1') {
 				HintObj.transform.localPosition = new Vector2 (-88f, -4f);
 			} else if (pri [0] == '2')

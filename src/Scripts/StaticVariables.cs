@@ -10,12 +10,12 @@ public class StaticVariables : MonoBehaviour {
 	public static int RandomCustomer;
 	public static bool CustomerEntertained;
 	public static int CustomerCoins;
-	public static string[] HallowenPriceList = { "5", "5", "5.5", "2", "1.5", "1", "2", "2", "5", "4.5", "3", "6" };
-	public static float[] HallowenItemsPrice = { 5f, 5f, 5.5f, 2f, 1.5f, 1f, 2f, 2f, 5f, 4.5f, 3f, 6f };
-	public static string[] CosmeticsPriceList = { "1.5", "5", "2", "5.5", "6", "1", "2.5", "2", "4.5", "5", "3", "5" };
-	public static float[] CosmeticsItemsPrice = { 1.5f, 5f, 2f, 5.5f, 6f, 1f, 2.5f, 2f, 4.5f, 5f, 3f, 5f };
-	public static string[] CandiesPriceList = { "5", "6", "2", "1", "1.5", "2.5", "2", "3", "5", "4.5", "5.5", "5" };
-	public static float[] CandiesItemsPrice = { 5f, 6f, 2f, 1f, 1.5f, 2.5f, 2f, 3f, 5f, 4.5f, 5.5f, 5f };
+	public static string[] DrinksPriceList = { "5", "5", "5.5", "2", "1.5", "1", "2", "2", "5", "4.5", "3", "6" };
+	public static float[] DrinksItemsPrice = { 5f, 5f, 5.5f, 2f, 1.5f, 1f, 2f, 2f, 5f, 4.5f, 3f, 6f };
+	public static string[] SweetsPriceList = { "1.5", "5", "2", "5.5", "6", "1", "2.5", "2", "4.5", "5", "3", "5" };
+	public static float[] SweetsItemsPrice = { 1.5f, 5f, 2f, 5.5f, 6f, 1f, 2.5f, 2f, 4.5f, 5f, 3f, 5f };
+	public static string[] SnacksPriceList = { "5", "6", "2", "1", "1.5", "2.5", "2", "3", "5", "4.5", "5.5", "5" };
+	public static float[] SnacksItemsPrice = { 5f, 6f, 2f, 1f, 1.5f, 2.5f, 2f, 3f, 5f, 4.5f, 5.5f, 5f };
 	public static float ReturnAmout;
 	public static float AmountCalculationForCustomer;
 

@@ -69,16 +69,16 @@ public class ScanningCollDetection : MonoBehaviour {
 		yield return new WaitForSeconds(0.2f);
 
 		if(StaticVariables.CatergorySelect == 1){
-			ItemPriceText.GetComponent<Text>().text = StaticVariables.HallowenPriceList[StaticVariables.RandomItem-1];
-			StaticVariables.TotalPrice += StaticVariables.HallowenItemsPrice[StaticVariables.RandomItem-1];
+			ItemPriceText.GetComponent<Text>().text = StaticVariables.DrinksPriceList[StaticVariables.RandomItem-1];
+			StaticVariables.TotalPrice += StaticVariables.DrinksItemsPrice[StaticVariables.RandomItem-1];
 			TotalPriceText.GetComponent<Text>().text = StaticVariables.TotalPrice.ToString();
 		} else if(StaticVariables.CatergorySelect == 2){
-			ItemPriceText.GetComponent<Text>().text = StaticVariables.CosmeticsPriceList[StaticVariables.RandomItem-1];
-			StaticVariables.TotalPrice += StaticVariables.CosmeticsItemsPrice[StaticVariables.RandomItem-1];
+			ItemPriceText.GetComponent<Text>().text = StaticVariables.SweetsPriceList[StaticVariables.RandomItem-1];
+			StaticVariables.TotalPrice += StaticVariables.SweetsItemsPrice[StaticVariables.RandomItem-1];
 			TotalPriceText.GetComponent<Text>().text = StaticVariables.TotalPrice.ToString();
 		} else if(StaticVariables.CatergorySelect == 3){
-			ItemPriceText.GetComponent<Text>().text = StaticVariables.CandiesPriceList[StaticVariables.RandomItem-1];
-			StaticVariables.TotalPrice += StaticVariables.CandiesItemsPrice[StaticVariables.RandomItem-1];
+			ItemPriceText.GetComponent<Text>().text = StaticVariables.SnacksPriceList[StaticVariables.RandomItem-1];
+			StaticVariables.TotalPrice += StaticVariables.SnacksItemsPrice[StaticVariables.RandomItem-1];
 			TotalPriceText.GetComponent<Text>().text = StaticVariables.TotalPrice.ToString();
 		}
 		yield return new WaitForSeconds(0.3f);

@@ -434,7 +434,7 @@ public class calculationScript : MonoBehaviour {
 					if (PlayerPrefs.GetInt ("Sound") == 0) {
 						TapSound.GetComponent<AudioSource> ().Play ();
 					}
-					if (TotalCount == StaticVariables.HallowenItemsPrice [StaticVariables.RandomItem - 1]) {
+					if (TotalCount == StaticVariables.DrinksItemsPrice [StaticVariables.RandomItem - 1]) {
 
 						LastCount += TotalCount;
 						ItemCalculationDone ();
@@ -446,7 +446,7 @@ public class calculationScript : MonoBehaviour {
 				}
 
 				if (StaticVariables.CatergorySelect == 2) {
-					if (TotalCount == StaticVariables.CosmeticsItemsPrice [StaticVariables.RandomItem - 1]) {
+					if (TotalCount == StaticVariables.SweetsItemsPrice [StaticVariables.RandomItem - 1]) {
 						LastCount += TotalCount;
 						ItemCalculationDone ();
 					} else {
@@ -456,7 +456,7 @@ public class calculationScript : MonoBehaviour {
 				}
 
 				if (StaticVariables.CatergorySelect == 3) {
-					if (TotalCount == StaticVariables.CandiesItemsPrice [StaticVariables.RandomItem - 1]) {
+					if (TotalCount == StaticVariables.SnacksItemsPrice [StaticVariables.RandomItem - 1]) {
 						LastCount += TotalCount;
 						ItemCalculationDone ();
 					} else {
@@ -1082,7 +1082,7 @@ public class calculationScript : MonoBehaviour {
 		if (StaticVariables.CatergorySelect == 1) {
 			if (PlayerPrefs.GetInt ("BarCode1") == 0) {
 				if (!StaticVariables.CustomerEntertained) {
-					string s = StaticVariables.HallowenPriceList [StaticVariables.RandomItem - 1];
+					string s = StaticVariables.DrinksPriceList [StaticVariables.RandomItem - 1];
 					setHintFirst (s);
 				} else {
 					string s = CustomerHave.ToString ();
@@ -1092,7 +1092,7 @@ public class calculationScript : MonoBehaviour {
 		} else if (StaticVariables.CatergorySelect == 2) {
 			if (PlayerPrefs.GetInt ("BarCode2") == 0) {
 				if (!StaticVariables.CustomerEntertained) {
-					string s = StaticVariables.CosmeticsPriceList [StaticVariables.RandomItem - 1];
+					string s = StaticVariables.SweetsPriceList [StaticVariables.RandomItem - 1];
 					setHintFirst (s);
 				} else {
 					string s = CustomerHave.ToString ();
@@ -1102,7 +1102,7 @@ public class calculationScript : MonoBehaviour {
 		} else if (StaticVariables.CatergorySelect == 3) {
 			if (PlayerPrefs.GetInt ("BarCode3") == 0) {
 				if (!StaticVariables.CustomerEntertained) {
-					string s = StaticVariables.CandiesPriceList [StaticVariables.RandomItem - 1];
+					string s = StaticVariables.SnacksPriceList [StaticVariables.RandomItem - 1];
 					setHintFirst (s);
 				} else {
 					string s = CustomerHave.ToString ();
@@ -1174,7 +1174,7 @@ public class calculationScript : MonoBehaviour {
 	public void IsCheckInputAndSetHint(string inputStr) {
 		if (StaticVariables.CatergorySelect == 1) {
 			if (!StaticVariables.CustomerEntertained) {
-				string s = StaticVariables.HallowenPriceList [StaticVariables.RandomItem - 1];
+				string s = StaticVariables.DrinksPriceList [StaticVariables.RandomItem - 1];
 				if (s.Length >= TotalDigitsInput) {
 					string getCharSting = s.Substring (TotalDigitsInput - 1, 1);
 					if (getCharSting == inputStr) {
@@ -1182,7 +1182,7 @@ public class calculationScript : MonoBehaviour {
 						if (s.Length > TotalDigitsInput) {
 							newString = s.Substring (TotalDigitsInput, 1);
 						}
-						if (s.Length == TotalDigitsInput && StaticVariables.HallowenItemsPrice [StaticVariables.RandomItem - 1] == TotalCount) {
+						if (s.Length == TotalDigitsInput && StaticVariables.DrinksItemsPrice [StaticVariables.RandomItem - 1] == TotalCount) {
 							HintObj.transform.localPosition = new Vector2 (145, 0);
 						} else {
 							
@@ -1244,7 +1244,7 @@ public class calculationScript : MonoBehaviour {
 			}
 		} else if (StaticVariables.CatergorySelect == 2) {
 			if (!StaticVariables.CustomerEntertained) {
-				string s = StaticVariables.CosmeticsPriceList [StaticVariables.RandomItem - 1];
+				string s = StaticVariables.SweetsPriceList [StaticVariables.RandomItem - 1];
 				if (s.Length >= TotalDigitsInput) {
 					string getCharSting = s.Substring (TotalDigitsInput - 1, 1);
 					if (getCharSting == inputStr) {
@@ -1253,7 +1253,7 @@ public class calculationScript : MonoBehaviour {
 						if (s.Length > TotalDigitsInput) {
 							newString = s.Substring (TotalDigitsInput, 1);
 						}
-						if (s.Length == TotalDigitsInput && StaticVariables.CosmeticsItemsPrice [StaticVariables.RandomItem - 1] == TotalCount) {
+						if (s.Length == TotalDigitsInput && StaticVariables.SweetsItemsPrice [StaticVariables.RandomItem - 1] == TotalCount) {
 							HintObj.transform.localPosition = new Vector2 (145, 0);
 						} else {
 							
@@ -1313,7 +1313,7 @@ public class calculationScript : MonoBehaviour {
 			}
 		} else if (StaticVariables.CatergorySelect == 3) {
 			if (!StaticVariables.CustomerEntertained) {
-				string s = StaticVariables.CandiesPriceList [StaticVariables.RandomItem - 1];
+				string s = StaticVariables.SnacksPriceList [StaticVariables.RandomItem - 1];
 				if (s.Length >= TotalDigitsInput) {
 					string getCharSting = s.Substring (TotalDigitsInput - 1, 1);
 					if (getCharSting == inputStr) {
@@ -1321,7 +1321,7 @@ public class calculationScript : MonoBehaviour {
 						if (s.Length > TotalDigitsInput) {
 							newString = s.Substring (TotalDigitsInput, 1);
 						}
-						if (s.Length == TotalDigitsInput && StaticVariables.CandiesItemsPrice [StaticVariables.RandomItem - 1] == TotalCount)
+						if (s.Length == TotalDigitsInput && StaticVariables.SnacksItemsPrice [StaticVariables.RandomItem - 1] == TotalCount)
 						{
 							HintObj.transform.localPosition = new Vector2 (145, 0);
 						}
