@@ -104,7 +104,7 @@ public class Game
 	public string Price (int item)
 	{
 		string[][] lists = { StaticVariables.DrinksPriceList, StaticVariables.SweetsPriceList, StaticVariables.SnacksPriceList };
-		return lists [StaticVariables.CatergorySelect - 1] [item - 1];
+		return lists [StaticVariables.CategorySelect - 1] [item - 1];
 	}
 
 	public void Type (string keys, string pad = "Button", string dot = "ButtonDot")
@@ -126,7 +126,7 @@ public class Game
 
 	public void Bag ()
 	{
-		Do ("drag ItemOnBelt" + StaticVariables.CatergorySelect + " ShopperBag", "wait 3.5");
+		Do ("drag ItemOnBelt" + StaticVariables.CategorySelect + " ShopperBag", "wait 3.5");
 	}
 
 	public void FillOrder ()

@@ -192,13 +192,13 @@ public class CollisionDetection : MonoBehaviour
 		obj.transform.localPosition = new Vector3 (-905f, 470f, 0f);
 		print ("CustomerItems == " + StaticVariables.CustomerItemsPurchased);
 
-		if (StaticVariables.CatergorySelect == 1) {
+		if (StaticVariables.CategorySelect == 1) {
 			CustomerList.transform.GetChild (0).GetChild (4).GetChild (StaticVariables.CustomerItemsPurchased).gameObject.GetComponent<Image> ().sprite = ItemsTraySprC1 [StaticVariables.RandomItem - 1];
 		}
-		if (StaticVariables.CatergorySelect == 2) {
+		if (StaticVariables.CategorySelect == 2) {
 			CustomerList.transform.GetChild (0).GetChild (4).GetChild (StaticVariables.CustomerItemsPurchased).gameObject.GetComponent<Image> ().sprite = ItemsTraySprC2 [StaticVariables.RandomItem - 1];
 		}
-		if (StaticVariables.CatergorySelect == 3) {
+		if (StaticVariables.CategorySelect == 3) {
 			CustomerList.transform.GetChild (0).GetChild (4).GetChild (StaticVariables.CustomerItemsPurchased).gameObject.GetComponent<Image> ().sprite = ItemsTraySprC3 [StaticVariables.RandomItem - 1];
 		}
 
@@ -268,14 +268,14 @@ public class CollisionDetection : MonoBehaviour
 
 			iTween.ScaleTo (GameObject.Find ("CustomersList").transform.GetChild (0).transform.GetChild (3).gameObject, iTween.Hash ("time", 0.5f, "scale", Vector3.zero, "easeType", iTween.EaseType.easeInBounce));
 			yield return new WaitForSeconds (1.2f);
-			if (PlayerPrefs.GetInt ("BarCode" + StaticVariables.CatergorySelect) == 1) {
+			if (PlayerPrefs.GetInt ("BarCode" + StaticVariables.CategorySelect) == 1) {
 				BarCodeScanner.GetComponent<BoxCollider2D> ().enabled = true;
 			}
 		} else {
 			iTween.ScaleTo (GameObject.Find ("CustomersList").transform.GetChild (0).transform.GetChild (3).gameObject, iTween.Hash ("time", 0.5f, "scale", Vector3.zero, "easeType", iTween.EaseType.easeInBounce));
 			yield return new WaitForSeconds (0.5f);	
 			StaticVariables.RandomItem = NewRandomItem ();
-			GameObject.Find ("CustomersList").transform.GetChild (0).transform.GetChild (3).GetChild (0).GetComponent<Image> ().sprite = Resources.Load<Sprite> ("CustomerItems/Category" + StaticVariables.CatergorySelect + "/Item" + StaticVariables.RandomItem) as Sprite;
+			GameObject.Find ("CustomersList").transform.GetChild (0).transform.GetChild (3).GetChild (0).GetComponent<Image> ().sprite = Resources.Load<Sprite> ("CustomerItems/Category" + StaticVariables.CategorySelect + "/Item" + StaticVariables.RandomItem) as Sprite;
 			yield return new WaitForSeconds (1f);	
 
 			ShopperBag.GetComponent<BoxCollider2D> ().enabled = false;
@@ -285,9 +285,9 @@ public class CollisionDetection : MonoBehaviour
 			ItemBeltCollider.GetComponent<BoxCollider2D> ().enabled = true;
 			yield return new WaitForSeconds (0.5f);	
 			ItemDragHint.SetActive (true);
-			if (PlayerPrefs.GetInt ("BarCode" + StaticVariables.CatergorySelect) == 1) {
+			if (PlayerPrefs.GetInt ("BarCode" + StaticVariables.CategorySelect) == 1) {
 				BarCodeScanner.GetComponent<BoxCollider2D> ().enabled = true;
-			} else if(PlayerPrefs.GetInt ("BarCode" + StaticVariables.CatergorySelect) == 0) {
+			} else if(PlayerPrefs.GetInt ("BarCode" + StaticVariables.CategorySelect) == 0) {
 				ResetButtonTouch();
 				ClearButton.GetComponent<Button> ().interactable = true;
 			}
@@ -312,7 +312,7 @@ public class CollisionDetection : MonoBehaviour
 
 	public void HintPositionFindAndSet ()
 	{
-		if (StaticVariables.CatergorySelect == 1) {
+		if (StaticVariables.CategorySelect == 1) {
 			string price = StaticVariables.DrinksPriceList [StaticVariables.RandomItem - 1];
 			if (price [0] == '1') {
 				HintObj.transform.localPosition = new Vector2 (-88f, -4f);
@@ -334,7 +334,7 @@ public class CollisionDetection : MonoBehaviour
 				HintObj.transform.localPosition = new Vector2 (15f, -100f);
 			else if (price [0] == '9')
 				HintObj.transform.localPosition = new Vector2 (85f, -100f);
-		} else if (StaticVariables.CatergorySelect == 2) {
+		} else if (StaticVariables.CategorySelect == 2) {
 			string pr = StaticVariables.SweetsPriceList [StaticVariables.RandomItem - 1];
 			if (pr [0] == '1') {
 				HintObj.transform.localPosition = new Vector2 (-88f, -4f);
@@ -356,7 +356,7 @@ public class CollisionDetection : MonoBehaviour
 				HintObj.transform.localPosition = new Vector2 (15f, -100f);
 			else if (pr [0] == '9')
 				HintObj.transform.localPosition = new Vector2 (85f, -100f);
-		} else if (StaticVariables.CatergorySelect == 3) {
+		} else if (StaticVariables.CategorySelect == 3) {
 			string pri = StaticVariables.SnacksPriceList [StaticVariables.RandomItem - 1];
 			if (pri [0] == '1') {
 				HintObj.transform.localPosition = new Vector2 (-88f, -4f);

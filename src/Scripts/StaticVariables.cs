@@ -3,7 +3,7 @@ using UnityEngine;
 public class StaticVariables : MonoBehaviour {
 
 	public static int CurrentLevel = 1;
-	public static int CatergorySelect =1;
+	public static int CategorySelect =1;
 	public static int PaymentType;
 	public static bool LevelSelectBtnPress;
 	public static int RandomItem;
@@ -16,11 +16,11 @@ public class StaticVariables : MonoBehaviour {
 	public static float[] SweetsItemsPrice = { 1.5f, 5f, 2f, 5.5f, 6f, 1f, 2.5f, 2f, 4.5f, 5f, 3f, 5f };
 	public static string[] SnacksPriceList = { "5", "6", "2", "1", "1.5", "2.5", "2", "3", "5", "4.5", "5.5", "5" };
 	public static float[] SnacksItemsPrice = { 5f, 6f, 2f, 1f, 1.5f, 2.5f, 2f, 3f, 5f, 4.5f, 5.5f, 5f };
-	public static float ReturnAmout;
+	public static float ReturnAmount;
 	public static float AmountCalculationForCustomer;
 
-	public static int[] TotalOrdersByCusomterInLevel = { 2, 3, 4, 4, 5, 5, 6, 5, 7, 8 };
-	public static int[] TotalCusomtersInLevel = { 2, 3, 4, 4, 5, 5, 8, 8, 8, 8 };
+	public static int[] TotalOrdersByCustomerInLevel = { 2, 3, 4, 4, 5, 5, 6, 5, 7, 8 };
+	public static int[] TotalCustomersInLevel = { 2, 3, 4, 4, 5, 5, 8, 8, 8, 8 };
 	public static float[] timeArray = { 60f, 45f, 50f, 50f, 50f, 50f, 50f, 50f, 50f, 50f };
 	public static int[] CustomersCoinsInLevel = { 50, 80, 100, 120, 120, 150, 120, 120, 120, 140 };
 	public static int restrictNoOfOrdersForCustomer;
@@ -60,7 +60,7 @@ public class StaticVariables : MonoBehaviour {
 
 	public static void resetAllVariables()
 	{
-		ReturnAmout = 0;
+		ReturnAmount = 0;
 		AmountCalculationForCustomer = 0;
 		restrictNoOfOrdersForCustomer = 0;
 		CustomerItemsPurchased = 0;

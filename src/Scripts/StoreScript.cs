@@ -45,9 +45,9 @@ public class StoreScript : MonoBehaviour , IinAppPurchaseEvents {
 
 	// Use this for initialization
 	void Start () {
-		TopBagsText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Bags" + StaticVariables.CatergorySelect).ToString ();
-		TopRobotsText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Robot" + StaticVariables.CatergorySelect).ToString ();
-		TopCandiesText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Candy" + StaticVariables.CatergorySelect).ToString ();
+		TopBagsText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Bags" + StaticVariables.CategorySelect).ToString ();
+		TopRobotsText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Robot" + StaticVariables.CategorySelect).ToString ();
+		TopCandiesText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Candy" + StaticVariables.CategorySelect).ToString ();
 	}
 
 	// Update is called once per frame
@@ -69,34 +69,34 @@ public class StoreScript : MonoBehaviour , IinAppPurchaseEvents {
 		MainIcon.GetComponent<Image> ().sprite = MenuPopup1;
 		PowerUpMain.SetActive (false);
 		PaymentMain.SetActive (false);
-		if (StaticVariables.CatergorySelect == 1) {
+		if (StaticVariables.CategorySelect == 1) {
 			if (PlayerPrefs.GetInt ("Category1Done") == 0) {
 				if (StaticVariables.CurrentLevel == PlayerPrefs.GetInt ("Category1Random")) {
 					specialCoinsBtn.SetActive (true);
 				}
 			}
-		} else if (StaticVariables.CatergorySelect == 2) {
+		} else if (StaticVariables.CategorySelect == 2) {
 			if (PlayerPrefs.GetInt ("Category2Done") == 0) {
 				if (StaticVariables.CurrentLevel == PlayerPrefs.GetInt ("Category2Random")) {
 					specialCoinsBtn.SetActive (true);
 				}
 			}
 		}
-		else if (StaticVariables.CatergorySelect == 3) {
+		else if (StaticVariables.CategorySelect == 3) {
 			if (PlayerPrefs.GetInt ("Category3Done") == 0) {
 				if (StaticVariables.CurrentLevel == PlayerPrefs.GetInt ("Category3Random")) {
 					specialCoinsBtn.SetActive (true);
 				}
 			}
 		}
-		else if (StaticVariables.CatergorySelect == 4) {
+		else if (StaticVariables.CategorySelect == 4) {
 			if (PlayerPrefs.GetInt ("Category4Done") == 0) {
 				if (StaticVariables.CurrentLevel == PlayerPrefs.GetInt ("Category4Random")) {
 					specialCoinsBtn.SetActive (true);
 				}
 			}
 		}
-		else if (StaticVariables.CatergorySelect == 5) {
+		else if (StaticVariables.CategorySelect == 5) {
 			if (PlayerPrefs.GetInt ("Category5Done") == 0) {
 				if (StaticVariables.CurrentLevel == PlayerPrefs.GetInt ("Category5Random")) {
 					specialCoinsBtn.SetActive (true);
@@ -210,12 +210,12 @@ public class StoreScript : MonoBehaviour , IinAppPurchaseEvents {
 		int totalCoins = PlayerPrefs.GetInt ("TotalCoins");
 		if (totalCoins > 9) {
 			print ("Coins B" + totalCoins);
-			int temp = PlayerPrefs.GetInt ("Bags" + StaticVariables.CatergorySelect);
-			PlayerPrefs.SetInt ("Bags" + StaticVariables.CatergorySelect, temp + 1);
+			int temp = PlayerPrefs.GetInt ("Bags" + StaticVariables.CategorySelect);
+			PlayerPrefs.SetInt ("Bags" + StaticVariables.CategorySelect, temp + 1);
 		
 			PlayerPrefs.SetInt ("TotalCoins", totalCoins - 10);
 			TotalCoins.GetComponent<Text> ().text = PlayerPrefs.GetInt ("TotalCoins").ToString ();
-			TopBagsText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Bags" + StaticVariables.CatergorySelect).ToString ();
+			TopBagsText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Bags" + StaticVariables.CategorySelect).ToString ();
 		
 		} else {
 			NotEnoughObj.SetActive (true);
@@ -229,13 +229,13 @@ public class StoreScript : MonoBehaviour , IinAppPurchaseEvents {
 
 		int totalCoins = PlayerPrefs.GetInt ("TotalCoins");
 		if (totalCoins > 399) {
-			int temp = PlayerPrefs.GetInt ("Robot" + StaticVariables.CatergorySelect);
-			PlayerPrefs.SetInt ("Robot" + StaticVariables.CatergorySelect, temp + 1);
+			int temp = PlayerPrefs.GetInt ("Robot" + StaticVariables.CategorySelect);
+			PlayerPrefs.SetInt ("Robot" + StaticVariables.CategorySelect, temp + 1);
 		
 			PlayerPrefs.SetInt ("TotalCoins", totalCoins - 400);
 			TotalCoins.GetComponent<Text> ().text = PlayerPrefs.GetInt ("TotalCoins").ToString ();
 		
-			TopRobotsText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Robot" + StaticVariables.CatergorySelect).ToString ();
+			TopRobotsText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Robot" + StaticVariables.CategorySelect).ToString ();
 		
 		} else {
 			NotEnoughObj.SetActive (true);
@@ -249,13 +249,13 @@ public class StoreScript : MonoBehaviour , IinAppPurchaseEvents {
 
 		int totalCoins = PlayerPrefs.GetInt ("TotalCoins");
 		if (totalCoins > 199) {
-			int temp = PlayerPrefs.GetInt ("Candy" + StaticVariables.CatergorySelect);
-			PlayerPrefs.SetInt ("Candy" + StaticVariables.CatergorySelect, temp + 1);
+			int temp = PlayerPrefs.GetInt ("Candy" + StaticVariables.CategorySelect);
+			PlayerPrefs.SetInt ("Candy" + StaticVariables.CategorySelect, temp + 1);
 		
 			PlayerPrefs.SetInt ("TotalCoins", totalCoins - 200);
 			TotalCoins.GetComponent<Text> ().text = PlayerPrefs.GetInt ("TotalCoins").ToString ();
 		
-			TopCandiesText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Candy" + StaticVariables.CatergorySelect).ToString ();
+			TopCandiesText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Candy" + StaticVariables.CategorySelect).ToString ();
 		
 		} else {
 			NotEnoughObj.SetActive (true);
@@ -269,7 +269,7 @@ public class StoreScript : MonoBehaviour , IinAppPurchaseEvents {
 		}
 		int totalCoins = PlayerPrefs.GetInt ("TotalCoins");
 
-		if (StaticVariables.CatergorySelect == 1) {
+		if (StaticVariables.CategorySelect == 1) {
 			if (PlayerPrefs.GetInt ("AtmCard1") == 0) {
 				if (totalCoins > 499) {
 					PlayerPrefs.SetInt ("TotalCoins", totalCoins - 500);
@@ -280,7 +280,7 @@ public class StoreScript : MonoBehaviour , IinAppPurchaseEvents {
 					NotEnoughObj.SetActive (true);
 				}
 			}
-		} else if (StaticVariables.CatergorySelect == 2) {
+		} else if (StaticVariables.CategorySelect == 2) {
 			if (PlayerPrefs.GetInt ("AtmCard2") == 0) {
 				if (totalCoins > 499) {
 					PlayerPrefs.SetInt ("TotalCoins", totalCoins - 500);
@@ -291,7 +291,7 @@ public class StoreScript : MonoBehaviour , IinAppPurchaseEvents {
 					NotEnoughObj.SetActive (true);
 				}
 			}
-		}else if (StaticVariables.CatergorySelect == 3) {
+		}else if (StaticVariables.CategorySelect == 3) {
 			if (PlayerPrefs.GetInt ("AtmCard3") == 0) {
 				if (totalCoins > 499) {
 					PlayerPrefs.SetInt ("TotalCoins", totalCoins - 500);
@@ -302,7 +302,7 @@ public class StoreScript : MonoBehaviour , IinAppPurchaseEvents {
 					NotEnoughObj.SetActive (true);
 				}
 			}
-		}else if (StaticVariables.CatergorySelect == 4) {
+		}else if (StaticVariables.CategorySelect == 4) {
 			if (PlayerPrefs.GetInt ("AtmCard4") == 0) {
 				if (totalCoins > 499) {
 					PlayerPrefs.SetInt ("TotalCoins", totalCoins - 500);
@@ -313,7 +313,7 @@ public class StoreScript : MonoBehaviour , IinAppPurchaseEvents {
 					NotEnoughObj.SetActive (true);
 				}
 			}
-		}else if (StaticVariables.CatergorySelect == 5) {
+		}else if (StaticVariables.CategorySelect == 5) {
 			if (PlayerPrefs.GetInt ("AtmCard5") == 0) {
 				if (totalCoins > 499) {
 					PlayerPrefs.SetInt ("TotalCoins", totalCoins - 500);
@@ -334,11 +334,11 @@ public class StoreScript : MonoBehaviour , IinAppPurchaseEvents {
 		}
 
 		int totalCoins = PlayerPrefs.GetInt ("TotalCoins");
-		if (PlayerPrefs.GetInt ("BarCode" + StaticVariables.CatergorySelect) == 0) {
+		if (PlayerPrefs.GetInt ("BarCode" + StaticVariables.CategorySelect) == 0) {
 			if (totalCoins > 699) {
 				PlayerPrefs.SetInt ("TotalCoins", totalCoins - 700);
 				TotalCoins.GetComponent<Text> ().text = PlayerPrefs.GetInt ("TotalCoins").ToString ();
-				PlayerPrefs.SetInt ("BarCode" + StaticVariables.CatergorySelect, 1);
+				PlayerPrefs.SetInt ("BarCode" + StaticVariables.CategorySelect, 1);
 				ScreenMonitor.SetActive (false);
 				BarCodeMachineIcon.SetActive (true);
 			} else {
@@ -353,7 +353,7 @@ public class StoreScript : MonoBehaviour , IinAppPurchaseEvents {
 		}
 
 		int totalCoins = PlayerPrefs.GetInt ("TotalCoins");
-		if (StaticVariables.CatergorySelect == 1) {
+		if (StaticVariables.CategorySelect == 1) {
 			if (PlayerPrefs.GetInt ("NFC1") == 0) {
 				if (totalCoins > 999) {
 					PlayerPrefs.SetInt ("TotalCoins", totalCoins - 1000);
@@ -364,7 +364,7 @@ public class StoreScript : MonoBehaviour , IinAppPurchaseEvents {
 					NotEnoughObj.SetActive (true);
 				}
 			}
-		} else if (StaticVariables.CatergorySelect == 2) {
+		} else if (StaticVariables.CategorySelect == 2) {
 			if (PlayerPrefs.GetInt ("NFC2") == 0) {
 				if (totalCoins > 999) {
 					PlayerPrefs.SetInt ("TotalCoins", totalCoins - 1000);
@@ -376,7 +376,7 @@ public class StoreScript : MonoBehaviour , IinAppPurchaseEvents {
 				}
 			}
 		}
-		else if (StaticVariables.CatergorySelect == 3) {
+		else if (StaticVariables.CategorySelect == 3) {
 			if (PlayerPrefs.GetInt ("NFC3") == 0) {
 				if (totalCoins > 999) {
 					PlayerPrefs.SetInt ("TotalCoins", totalCoins - 1000);
@@ -388,7 +388,7 @@ public class StoreScript : MonoBehaviour , IinAppPurchaseEvents {
 				}
 			}
 		}
-		else if (StaticVariables.CatergorySelect == 4) {
+		else if (StaticVariables.CategorySelect == 4) {
 			if (PlayerPrefs.GetInt ("NFC4") == 0) {
 				if (totalCoins > 999) {
 					PlayerPrefs.SetInt ("TotalCoins", totalCoins - 1000);
@@ -400,7 +400,7 @@ public class StoreScript : MonoBehaviour , IinAppPurchaseEvents {
 				}
 			}
 		}
-		else if (StaticVariables.CatergorySelect == 5) {
+		else if (StaticVariables.CategorySelect == 5) {
 			if (PlayerPrefs.GetInt ("NFC5") == 0) {
 				if (totalCoins > 999) {
 					PlayerPrefs.SetInt ("TotalCoins", totalCoins - 1000);
@@ -501,20 +501,20 @@ public class StoreScript : MonoBehaviour , IinAppPurchaseEvents {
 			int temp = PlayerPrefs.GetInt ("TotalCoins");
 			PlayerPrefs.SetInt ("TotalCoins", temp + 700);
 
-			int tempz = PlayerPrefs.GetInt ("Bags" + StaticVariables.CatergorySelect);
-			PlayerPrefs.SetInt ("Bags" + StaticVariables.CatergorySelect, tempz+5);
+			int tempBags = PlayerPrefs.GetInt ("Bags" + StaticVariables.CategorySelect);
+			PlayerPrefs.SetInt ("Bags" + StaticVariables.CategorySelect, tempBags+5);
 
-			int tempa = PlayerPrefs.GetInt ("Robot" + StaticVariables.CatergorySelect);
-			PlayerPrefs.SetInt ("Robot" + StaticVariables.CatergorySelect, tempa+3);
+			int tempRobots = PlayerPrefs.GetInt ("Robot" + StaticVariables.CategorySelect);
+			PlayerPrefs.SetInt ("Robot" + StaticVariables.CategorySelect, tempRobots+3);
 
-			int tempw = PlayerPrefs.GetInt ("Candy" + StaticVariables.CatergorySelect);
-			PlayerPrefs.SetInt ("Candy" + StaticVariables.CatergorySelect, tempw+3);
+			int tempCandies = PlayerPrefs.GetInt ("Candy" + StaticVariables.CategorySelect);
+			PlayerPrefs.SetInt ("Candy" + StaticVariables.CategorySelect, tempCandies+3);
 
 
 			PlayerPrefs.SetInt ("InAppDoneOnce", 1);
-			TopBagsText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Bags" + StaticVariables.CatergorySelect).ToString ();
-			TopRobotsText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Robot" + StaticVariables.CatergorySelect).ToString ();
-			TopCandiesText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Candy" + StaticVariables.CatergorySelect).ToString ();
+			TopBagsText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Bags" + StaticVariables.CategorySelect).ToString ();
+			TopRobotsText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Robot" + StaticVariables.CategorySelect).ToString ();
+			TopCandiesText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Candy" + StaticVariables.CategorySelect).ToString ();
 
 			TotalCoins.GetComponent<Text> ().text = PlayerPrefs.GetInt ("TotalCoins").ToString ();
 			if (StaticVariables.StoreFromUnlockItemPopup) {
@@ -560,34 +560,34 @@ public class StoreScript : MonoBehaviour , IinAppPurchaseEvents {
 		if (StaticVariables.CurrentLevel >= 3) {
 			specialCoinsBtn.SetActive (true);
 		}
-		if (StaticVariables.CatergorySelect == 1) {
+		if (StaticVariables.CategorySelect == 1) {
 			if (PlayerPrefs.GetInt ("Category1Done") == 0) {
 				if (StaticVariables.CurrentLevel == PlayerPrefs.GetInt ("Category1Random")) {
 					specialCoinsBtn.SetActive (true);
 				}
 			}
-		} else if (StaticVariables.CatergorySelect == 2) {
+		} else if (StaticVariables.CategorySelect == 2) {
 			if (PlayerPrefs.GetInt ("Category2Done") == 0) {
 				if (StaticVariables.CurrentLevel == PlayerPrefs.GetInt ("Category2Random")) {
 					specialCoinsBtn.SetActive (true);
 				}
 			}
 		}
-		else if (StaticVariables.CatergorySelect == 3) {
+		else if (StaticVariables.CategorySelect == 3) {
 			if (PlayerPrefs.GetInt ("Category3Done") == 0) {
 				if (StaticVariables.CurrentLevel == PlayerPrefs.GetInt ("Category3Random")) {
 					specialCoinsBtn.SetActive (true);
 				}
 			}
 		}
-		else if (StaticVariables.CatergorySelect == 4) {
+		else if (StaticVariables.CategorySelect == 4) {
 			if (PlayerPrefs.GetInt ("Category4Done") == 0) {
 				if (StaticVariables.CurrentLevel == PlayerPrefs.GetInt ("Category4Random")) {
 					specialCoinsBtn.SetActive (true);
 				}
 			}
 		}
-		else if (StaticVariables.CatergorySelect == 5) {
+		else if (StaticVariables.CategorySelect == 5) {
 			if (PlayerPrefs.GetInt ("Category5Done") == 0) {
 				if (StaticVariables.CurrentLevel == PlayerPrefs.GetInt ("Category5Random")) {
 					specialCoinsBtn.SetActive (true);

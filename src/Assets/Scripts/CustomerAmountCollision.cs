@@ -259,12 +259,12 @@ public class CustomerAmountCollision : MonoBehaviour
 
     private void HintDisable()
     {
-        if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CatergorySelect) == 0)
+        if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CategorySelect) == 0)
         {
             CashReturnHint.SetActive(false);
             CashSlipHint.SetActive(true);
         }
-        else if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CatergorySelect) == 1)
+        else if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CategorySelect) == 1)
         {
             CashSlipHint2.SetActive(true);
             CashReturnHint2.SetActive(false);
@@ -277,8 +277,8 @@ public class CustomerAmountCollision : MonoBehaviour
     private IEnumerator ReturnCash()
     {
         yield return new WaitForSeconds(0.2f);
-        print("Return Amount" + StaticVariables.ReturnAmout);
-        if (StaticVariables.ReturnAmout == 0f)
+        print("Return Amount" + StaticVariables.ReturnAmount);
+        if (StaticVariables.ReturnAmount == 0f)
         {
             if (StaticVariables.PaymentType == 1)
             {
@@ -299,20 +299,20 @@ public class CustomerAmountCollision : MonoBehaviour
         }
         else
         {
-            if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CatergorySelect) == 0)
+            if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CategorySelect) == 0)
             {
                 CashReturnHint.SetActive(true);
                 ReturnTextCal.SetActive(true);
                 ReturnTextCalShow.SetActive(true);
                 TextObject.SetActive(false);
             }
-            else if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CatergorySelect) == 1)
+            else if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CategorySelect) == 1)
             {
                 CashCollectHint2.SetActive(false);
                 CashReturnHint2.SetActive(true);
                 ReturnBarText.SetActive(true);
                 ReturnTextObj.SetActive(true);
-                ReturnTextObj.GetComponent<Text>().text = StaticVariables.ReturnAmout.ToString();
+                ReturnTextObj.GetComponent<Text>().text = StaticVariables.ReturnAmount.ToString();
             }
             popup4.SetActive(true);
             GameObject D1 = Instantiate(Dollar1);

@@ -17,7 +17,7 @@ public class LevelTimer : MonoBehaviour
 				if (StaticVariables.CurrentLevel == 4 || StaticVariables.CurrentLevel == 7 || StaticVariables.CurrentLevel == 9) {
 						gameObject.GetComponent<Image> ().enabled = true;
 						gameObject.transform.GetChild (0).GetComponent<Text> ().enabled = true;
-		TotalTimeInSeconds = StaticVariables.TotalCusomtersInLevel[StaticVariables.CurrentLevel-1] * StaticVariables.timeArray[StaticVariables.CurrentLevel-1];
+		TotalTimeInSeconds = StaticVariables.TotalCustomersInLevel[StaticVariables.CurrentLevel-1] * StaticVariables.timeArray[StaticVariables.CurrentLevel-1];
 		sec = (int)TotalTimeInSeconds % 60;
 		min = (int)TotalTimeInSeconds/60;
 		string timer = string.Format ("{0:00}:{1:00}", min, sec);

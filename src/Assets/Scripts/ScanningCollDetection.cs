@@ -68,15 +68,15 @@ public class ScanningCollDetection : MonoBehaviour {
 	IEnumerator SetItemPriceAndTotalPrice(){
 		yield return new WaitForSeconds(0.2f);
 
-		if(StaticVariables.CatergorySelect == 1){
+		if(StaticVariables.CategorySelect == 1){
 			ItemPriceText.GetComponent<Text>().text = StaticVariables.DrinksPriceList[StaticVariables.RandomItem-1];
 			StaticVariables.TotalPrice += StaticVariables.DrinksItemsPrice[StaticVariables.RandomItem-1];
 			TotalPriceText.GetComponent<Text>().text = StaticVariables.TotalPrice.ToString();
-		} else if(StaticVariables.CatergorySelect == 2){
+		} else if(StaticVariables.CategorySelect == 2){
 			ItemPriceText.GetComponent<Text>().text = StaticVariables.SweetsPriceList[StaticVariables.RandomItem-1];
 			StaticVariables.TotalPrice += StaticVariables.SweetsItemsPrice[StaticVariables.RandomItem-1];
 			TotalPriceText.GetComponent<Text>().text = StaticVariables.TotalPrice.ToString();
-		} else if(StaticVariables.CatergorySelect == 3){
+		} else if(StaticVariables.CategorySelect == 3){
 			ItemPriceText.GetComponent<Text>().text = StaticVariables.SnacksPriceList[StaticVariables.RandomItem-1];
 			StaticVariables.TotalPrice += StaticVariables.SnacksItemsPrice[StaticVariables.RandomItem-1];
 			TotalPriceText.GetComponent<Text>().text = StaticVariables.TotalPrice.ToString();

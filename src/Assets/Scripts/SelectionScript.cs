@@ -222,7 +222,7 @@ public class SelectionScript : MonoBehaviour {
 		{
 			BackBtn.GetComponent<AudioSource>().Play();
 		}
-		StaticVariables.CatergorySelect=Category;
+		StaticVariables.CategorySelect=Category;
 		StaticVariables.LevelSelectBtnPress=true;
 		TransBg.SetActive(true);
 		StartCoroutine("ScrollDone");
@@ -295,15 +295,15 @@ public class SelectionScript : MonoBehaviour {
 		LevelScreen.SetActive(true);
 		LevelScreen.GetComponent<TweenPosition>().PlayForward();
 		
-		if(StaticVariables.CatergorySelect==1)
+		if(StaticVariables.CategorySelect==1)
 		{
 			LevelCategory1.SetActive(true);
 		}
-		else if(StaticVariables.CatergorySelect==2)
+		else if(StaticVariables.CategorySelect==2)
 		{
 			LevelCategory2.SetActive(true);
 		}
-		else if(StaticVariables.CatergorySelect==3)
+		else if(StaticVariables.CategorySelect==3)
 		{
 			LevelCategory3.SetActive(true);
 		}
@@ -340,21 +340,21 @@ public class SelectionScript : MonoBehaviour {
 
 	public void LevelScreenBack()
 	{
-		if(StaticVariables.CatergorySelect==1)
+		if(StaticVariables.CategorySelect==1)
 		{
 			for(int i=0;i<10;i++)
 			{
 				LevelsC1[i].gameObject.SetActive(false);
 			}
 		}
-		else if(StaticVariables.CatergorySelect==2)
+		else if(StaticVariables.CategorySelect==2)
 		{
 			for(int i=0;i<10;i++)
 			{
 				LevelsC2[i].gameObject.SetActive(false);
 			}
 		}
-		else if(StaticVariables.CatergorySelect==3)
+		else if(StaticVariables.CategorySelect==3)
 		{
 			for(int i=0;i<10;i++)
 			{
@@ -385,15 +385,15 @@ public class SelectionScript : MonoBehaviour {
 		StaticVariables.LevelSelectBtnPress=false;
 		LevelScreen.GetComponent<TweenPosition>().PlayReverse();
 		TransBg.SetActive(false);
-		if(StaticVariables.CatergorySelect==1)
+		if(StaticVariables.CategorySelect==1)
 		{
 			LevelCategory1.SetActive(false);
 		}
-		else if(StaticVariables.CatergorySelect==2)
+		else if(StaticVariables.CategorySelect==2)
 		{
 			LevelCategory2.SetActive(false);
 		}
-		else if(StaticVariables.CatergorySelect==3)
+		else if(StaticVariables.CategorySelect==3)
 		{
 			LevelCategory3.SetActive(false);
 		}
@@ -408,10 +408,10 @@ public class SelectionScript : MonoBehaviour {
 		}
 		FlurryAnalyticsCheck.EndSessionFlurry();
 	}
-	IEnumerator OpenCatergoryInActive()
+	IEnumerator OpenCategoryInActive()
 	{
 		yield return new WaitForSeconds(1.6f);
-		if(StaticVariables.CatergorySelect==1)
+		if(StaticVariables.CategorySelect==1)
 		{
 			for(int i=0;i<10;)
 			{
@@ -419,7 +419,7 @@ public class SelectionScript : MonoBehaviour {
 				i++;
 			}
 		}
-		else if(StaticVariables.CatergorySelect==2)
+		else if(StaticVariables.CategorySelect==2)
 		{
 			for(int i=0;i<10;)
 			{
@@ -427,7 +427,7 @@ public class SelectionScript : MonoBehaviour {
 				i++;
 			}
 		}
-		else if(StaticVariables.CatergorySelect==3)
+		else if(StaticVariables.CategorySelect==3)
 		{
 			for(int i=0;i<10;)
 			{
@@ -526,7 +526,7 @@ public class SelectionScript : MonoBehaviour {
 	}
 	void checkStarsFunction(int StarsValue)
 	{
-		if(StaticVariables.CatergorySelect==1)
+		if(StaticVariables.CategorySelect==1)
 		{
 			int totalStars=0;
 			for(int i=0;i<StaticVariables.CurrentLevel ;i++)
@@ -546,7 +546,7 @@ public class SelectionScript : MonoBehaviour {
 				StartCoroutine("LoadScene");
 			}
 		}
-		else if(StaticVariables.CatergorySelect==2)
+		else if(StaticVariables.CategorySelect==2)
 		{
 			int totalStars2=0;
 			for(int i=0;i<StaticVariables.CurrentLevel ;i++)
@@ -565,7 +565,7 @@ public class SelectionScript : MonoBehaviour {
 				StartCoroutine("LoadScene");
 			}
 		}
-		else if(StaticVariables.CatergorySelect==3)
+		else if(StaticVariables.CategorySelect==3)
 		{
 			int totalStars3=0;
 			for(int i=0;i<StaticVariables.CurrentLevel ;i++)

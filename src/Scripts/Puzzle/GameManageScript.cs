@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 public class GameManageScript : MonoBehaviour {
     public GameObject[] BG;
-    calculationScript _caluclationScript;
+    calculationScript _calculationScript;
     public GameObject ScreenMonitor;
     public GameObject BarCodeMachine;
     public GameObject CounterC1;
@@ -46,7 +46,7 @@ public class GameManageScript : MonoBehaviour {
     public GameObject LevelTarget;
     public GameObject[] NextCustomer;
     public GameObject ItemDragHint;
-    GameObject NextNEwCustomer;
+    GameObject NextNewCustomer;
     public GameObject itemCollideWithBeltObj;
     public GameObject[] ItemsC1;
     public GameObject[] ItemsC2;
@@ -55,8 +55,8 @@ public class GameManageScript : MonoBehaviour {
     public bool SaveMeTimerRun = false;
     // Use this for initialization
     void Start () {
-        _caluclationScript = GameObject.FindObjectOfType<calculationScript>();
-        if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CatergorySelect) == 0)
+        _calculationScript = GameObject.FindObjectOfType<calculationScript>();
+        if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CategorySelect) == 0)
         {
             ScreenMonitor.SetActive(true);
         }
@@ -64,15 +64,15 @@ public class GameManageScript : MonoBehaviour {
         {
             BarCodeMachine.SetActive(true);
         }
-        if (StaticVariables.CatergorySelect == 1)
+        if (StaticVariables.CategorySelect == 1)
         {
             CounterC1.SetActive(true);
         }
-        else if (StaticVariables.CatergorySelect == 2)
+        else if (StaticVariables.CategorySelect == 2)
         {
             CounterC2.SetActive(true);
         }
-        else if (StaticVariables.CatergorySelect == 3)
+        else if (StaticVariables.CategorySelect == 3)
         {
             CounterC3.SetActive(true);
         }
@@ -94,16 +94,16 @@ public class GameManageScript : MonoBehaviour {
     {
         yield return new WaitForSeconds(0.3f);
         StaticVariables.RandomCustomer = NewCustomer();
-        NextNEwCustomer = Instantiate(NextCustomer[StaticVariables.RandomCustomer - 1]);
-        NextNEwCustomer.transform.SetParent(GameObject.Find("CustomersList").transform, false);
-        NextNEwCustomer.transform.localPosition = new Vector3(-850, -110, 0);
-        NextNEwCustomer.GetComponent<Button>().onClick.AddListener(() =>
+        NextNewCustomer = Instantiate(NextCustomer[StaticVariables.RandomCustomer - 1]);
+        NextNewCustomer.transform.SetParent(GameObject.Find("CustomersList").transform, false);
+        NextNewCustomer.transform.localPosition = new Vector3(-850, -110, 0);
+        NextNewCustomer.GetComponent<Button>().onClick.AddListener(() =>
         {
-            CustomerTapFunction(NextNEwCustomer.gameObject);
+            CustomerTapFunction(NextNewCustomer.gameObject);
         });
         StaticVariables.RandomItem = Random.Range(1, 13);
         print("Item Order By Customer" + StaticVariables.RandomItem);
-        NextNEwCustomer.transform.GetChild(3).GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("CustomerItems/Category" + StaticVariables.CatergorySelect + "/" + "Item" + StaticVariables.RandomItem);
+        NextNewCustomer.transform.GetChild(3).GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("CustomerItems/Category" + StaticVariables.CategorySelect + "/" + "Item" + StaticVariables.RandomItem);
         SetPaymentTypeSelection();
 
         int LimitOrdersIndex = Random.Range(0, OrdersInLevels[StaticVariables.CurrentLevel - 1].Count);
@@ -112,7 +112,7 @@ public class GameManageScript : MonoBehaviour {
 
         StaticVariables.PauseBelt = false;
         yield return new WaitForSeconds(2);
-        iTween.ScaleTo(NextNEwCustomer.transform.GetChild(3).gameObject, iTween.Hash("time", 0.5f, "scale", Vector3.one, "easeType", iTween.EaseType.easeInBounce));
+        iTween.ScaleTo(NextNewCustomer.transform.GetChild(3).gameObject, iTween.Hash("time", 0.5f, "scale", Vector3.one, "easeType", iTween.EaseType.easeInBounce));
         ItemsDraggableTrue();
         yield return new WaitForSeconds(0.5f);
         ItemDragHint.SetActive(true);
@@ -127,18 +127,18 @@ public class GameManageScript : MonoBehaviour {
         StaticVariables.CustomerItemsPurchased = 0;
         yield return new WaitForSeconds(1);
         StaticVariables.RandomCustomer = NewCustomer();
-        NextNEwCustomer = Instantiate(NextCustomer[StaticVariables.RandomCustomer - 1]);
-        NextNEwCustomer.transform.SetParent(GameObject.Find("CustomersList").transform, false);
-        NextNEwCustomer.transform.localPosition = new Vector3(-850, -110, 0);
-        NextNEwCustomer.GetComponent<Button>().onClick.AddListener(() =>
+        NextNewCustomer = Instantiate(NextCustomer[StaticVariables.RandomCustomer - 1]);
+        NextNewCustomer.transform.SetParent(GameObject.Find("CustomersList").transform, false);
+        NextNewCustomer.transform.localPosition = new Vector3(-850, -110, 0);
+        NextNewCustomer.GetComponent<Button>().onClick.AddListener(() =>
         {
-            CustomerTapFunction(NextNEwCustomer.gameObject);
+            CustomerTapFunction(NextNewCustomer.gameObject);
         });
         StaticVariables.RandomItem = Random.Range(1, 13);
-        NextNEwCustomer.transform.GetChild(3).GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("CustomerItems/Category" + StaticVariables.CatergorySelect + "/" + "Item" + StaticVariables.RandomItem);
+        NextNewCustomer.transform.GetChild(3).GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("CustomerItems/Category" + StaticVariables.CategorySelect + "/" + "Item" + StaticVariables.RandomItem);
         print("Item Order By Customer" + StaticVariables.RandomItem);
         yield return new WaitForSeconds(2);
-        iTween.ScaleTo(NextNEwCustomer.transform.GetChild(3).gameObject, iTween.Hash("time", 0.5f, "scale", Vector3.one, "easeType", iTween.EaseType.easeInBounce));
+        iTween.ScaleTo(NextNewCustomer.transform.GetChild(3).gameObject, iTween.Hash("time", 0.5f, "scale", Vector3.one, "easeType", iTween.EaseType.easeInBounce));
         ItemsDraggableTrue();
         SetPaymentTypeSelection();
         itemCollideWithBeltObj.GetComponent<BoxCollider2D>().enabled = true;
@@ -157,15 +157,15 @@ public class GameManageScript : MonoBehaviour {
     {
         for (int i = 0; i < 12; i++)
         {
-            if (StaticVariables.CatergorySelect == 1)
+            if (StaticVariables.CategorySelect == 1)
             {
                 ItemsC1[i].GetComponent<Image>().raycastTarget = true;
             }
-            else if (StaticVariables.CatergorySelect == 2)
+            else if (StaticVariables.CategorySelect == 2)
             {
                 ItemsC2[i].GetComponent<Image>().raycastTarget = true;
             }
-            else if (StaticVariables.CatergorySelect == 3)
+            else if (StaticVariables.CategorySelect == 3)
             {
                 ItemsC3[i].GetComponent<Image>().raycastTarget = true;
             }
@@ -175,15 +175,15 @@ public class GameManageScript : MonoBehaviour {
     {
         for (int i = 0; i < 12; i++)
         {
-            if (StaticVariables.CatergorySelect == 1)
+            if (StaticVariables.CategorySelect == 1)
             {
                 ItemsC1[i].GetComponent<Image>().raycastTarget = false;
             }
-            else if (StaticVariables.CatergorySelect == 2)
+            else if (StaticVariables.CategorySelect == 2)
             {
                 ItemsC2[i].GetComponent<Image>().raycastTarget = false;
             }
-            else if (StaticVariables.CatergorySelect == 3)
+            else if (StaticVariables.CategorySelect == 3)
             {
                 ItemsC3[i].GetComponent<Image>().raycastTarget = false;
             }
@@ -215,7 +215,7 @@ public class GameManageScript : MonoBehaviour {
         {
             StaticVariables.PaymentType = Random.Range(1, 4);
         }
-        if (StaticVariables.CatergorySelect == 1)
+        if (StaticVariables.CategorySelect == 1)
         {
             if (StaticVariables.PaymentType == 2)
             {
@@ -232,7 +232,7 @@ public class GameManageScript : MonoBehaviour {
                 }
             }
         }
-        else if (StaticVariables.CatergorySelect == 2)
+        else if (StaticVariables.CategorySelect == 2)
         {
             if (StaticVariables.PaymentType == 2)
             {
@@ -249,7 +249,7 @@ public class GameManageScript : MonoBehaviour {
                 }
             }
         }
-        else if (StaticVariables.CatergorySelect == 3)
+        else if (StaticVariables.CategorySelect == 3)
         {
             if (StaticVariables.PaymentType == 2)
             {
@@ -266,7 +266,7 @@ public class GameManageScript : MonoBehaviour {
                 }
             }
         }
-        else if (StaticVariables.CatergorySelect == 4)
+        else if (StaticVariables.CategorySelect == 4)
         {
             if (StaticVariables.PaymentType == 2)
             {
@@ -283,7 +283,7 @@ public class GameManageScript : MonoBehaviour {
                 }
             }
         }
-        else if (StaticVariables.CatergorySelect == 5)
+        else if (StaticVariables.CategorySelect == 5)
         {
             if (StaticVariables.PaymentType == 2)
             {
@@ -313,24 +313,24 @@ public class GameManageScript : MonoBehaviour {
     }
     void CustomerDuration()
     {
-        if (NextNEwCustomer != null)
+        if (NextNewCustomer != null)
         {
-            if (NextNEwCustomer.transform.GetChild(1).GetComponent<Image>().fillAmount > 0 && StaticVariables.PauseGamePlay == false)
+            if (NextNewCustomer.transform.GetChild(1).GetComponent<Image>().fillAmount > 0 && StaticVariables.PauseGamePlay == false)
             {
-                NextNEwCustomer.transform.GetChild(1).GetComponent<Image>().fillAmount -= (1f / StaticVariables.timeArray[StaticVariables.CurrentLevel - 1]);
-                if (NextNEwCustomer.transform.GetChild(1).GetComponent<Image>().fillAmount <= 0.05f)
+                NextNewCustomer.transform.GetChild(1).GetComponent<Image>().fillAmount -= (1f / StaticVariables.timeArray[StaticVariables.CurrentLevel - 1]);
+                if (NextNewCustomer.transform.GetChild(1).GetComponent<Image>().fillAmount <= 0.05f)
                 {
                     CancelInvoke("CustomerDuration");
                     StartCoroutine("SavemePopupAnimation", SaveMePopup);
-                    NextNEwCustomer.transform.GetChild(1).GetComponent<Image>().color = Color.green;
-                    NextNEwCustomer.transform.GetChild(1).GetComponent<Image>().fillAmount = 0;
+                    NextNewCustomer.transform.GetChild(1).GetComponent<Image>().color = Color.green;
+                    NextNewCustomer.transform.GetChild(1).GetComponent<Image>().fillAmount = 0;
                 }
             }
         }
     }
     void CustomerTapFunction(GameObject obj)
     {
-        _caluclationScript.CustomerTap(obj.gameObject);
+        _calculationScript.CustomerTap(obj.gameObject);
     }
 
     IEnumerator SavemePopupAnimation(GameObject image)

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 public class ItemCollideWithBelt : MonoBehaviour {
 
     ZoomControlScript _zoomManage;
-    calculationScript _caluclationScript;
+    calculationScript _calculationScript;
     GameManageScript _game_manager;
 
     public Sprite[] ItemsBeltSprC1;
@@ -19,8 +19,8 @@ public class ItemCollideWithBelt : MonoBehaviour {
     public GameObject ItemDragHint;
     public GameObject BarCodeHint;
 	void Start () {
-        PlayerPrefs.SetInt("BarCode" + StaticVariables.CatergorySelect, 0);
-        _caluclationScript = GameObject.FindObjectOfType<calculationScript>();
+        PlayerPrefs.SetInt("BarCode" + StaticVariables.CategorySelect, 0);
+        _calculationScript = GameObject.FindObjectOfType<calculationScript>();
         _zoomManage = GameObject.FindObjectOfType<ZoomControlScript>();
         _game_manager = GameObject.FindObjectOfType<GameManageScript>();
     }
@@ -122,7 +122,7 @@ public class ItemCollideWithBelt : MonoBehaviour {
         GetComponent<BoxCollider2D>().enabled = false;
         obj.GetComponent<BoxCollider2D>().enabled = false;
         obj.GetComponent<Image>().enabled = false;
-        if (StaticVariables.CatergorySelect == 1)
+        if (StaticVariables.CategorySelect == 1)
         {
             ItemBeltC1.GetComponent<Image>().sprite = ItemsBeltSprC1[StaticVariables.RandomItem - 1];
             ItemBeltC1.SetActive(true);
@@ -130,7 +130,7 @@ public class ItemCollideWithBelt : MonoBehaviour {
             yield return new WaitForSeconds(0.2f);
             iTween.MoveTo(ItemBeltC1.gameObject, iTween.Hash("x", -210, "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
         }
-        else if (StaticVariables.CatergorySelect == 2)
+        else if (StaticVariables.CategorySelect == 2)
         {
             ItemBeltC2.GetComponent<Image>().sprite = ItemsBeltSprC2[StaticVariables.RandomItem - 1];
             ItemBeltC2.SetActive(true);
@@ -138,7 +138,7 @@ public class ItemCollideWithBelt : MonoBehaviour {
             yield return new WaitForSeconds(0.2f);
             iTween.MoveTo(ItemBeltC2.gameObject, iTween.Hash("x", -210, "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
         }
-        else if (StaticVariables.CatergorySelect == 3)
+        else if (StaticVariables.CategorySelect == 3)
         {
             ItemBeltC3.GetComponent<Image>().sprite = ItemsBeltSprC3[StaticVariables.RandomItem - 1];
             ItemBeltC3.SetActive(true);
@@ -150,18 +150,18 @@ public class ItemCollideWithBelt : MonoBehaviour {
         yield return new WaitForSeconds(0.5f);
         GetComponent<Animator>().enabled = false;
         _zoomManage.ZoomInStart();
-        if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CatergorySelect) == 0)
+        if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CategorySelect) == 0)
         {
             popup1.SetActive(true);
         }
         obj.GetComponent<BoxCollider2D>().enabled = true;
         obj.GetComponent<Image>().enabled = true;
-        if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CatergorySelect) == 0)
+        if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CategorySelect) == 0)
         {
-            _caluclationScript.ResetButtonTouch();
-            _caluclationScript.PlusAndClearEnable();
+            _calculationScript.ResetButtonTouch();
+            _calculationScript.PlusAndClearEnable();
         }
-        else if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CatergorySelect) == 1)
+        else if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CategorySelect) == 1)
         {
             StaticVariables.PauseBelt = true;
             yield return new WaitForSeconds(1);

@@ -89,8 +89,8 @@ public class LevelTargetScript : MonoBehaviour
 		LevelNo.GetComponent<Text>().text = StaticVariables.CurrentLevel.ToString();
 		if(StaticVariables.CurrentLevel == 4||StaticVariables.CurrentLevel == 7 || StaticVariables.CurrentLevel == 9)
 		{
-			CustomerTarget2.GetComponent<Text>().text = StaticVariables.TotalCusomtersInLevel[StaticVariables.CurrentLevel-1].ToString();
-			float timeAllowedCustomer = StaticVariables.TotalCusomtersInLevel[StaticVariables.CurrentLevel-1]*StaticVariables.timeArray[StaticVariables.CurrentLevel-1];
+			CustomerTarget2.GetComponent<Text>().text = StaticVariables.TotalCustomersInLevel[StaticVariables.CurrentLevel-1].ToString();
+			float timeAllowedCustomer = StaticVariables.TotalCustomersInLevel[StaticVariables.CurrentLevel-1]*StaticVariables.timeArray[StaticVariables.CurrentLevel-1];
 			float timeAllowedMins = timeAllowedCustomer/60f;
 			double timeAllowedFinalRound = System.Math.Round((double)timeAllowedMins,2);
 
@@ -101,10 +101,10 @@ public class LevelTargetScript : MonoBehaviour
 		{
 			TargetText1.SetActive(true);
 			CoinsTarget1.GetComponent<Text>().text = _CalculationManage.CoinsTargetInLevel[StaticVariables.CurrentLevel-1].ToString();
-			CustomerTarget1.GetComponent<Text>().text = StaticVariables.TotalCusomtersInLevel[StaticVariables.CurrentLevel-1].ToString();
+			CustomerTarget1.GetComponent<Text>().text = StaticVariables.TotalCustomersInLevel[StaticVariables.CurrentLevel-1].ToString();
 		}
-		int tempbags = PlayerPrefs.GetInt("Bags" + StaticVariables.CatergorySelect);
-		if(tempbags < StaticVariables.TotalCusomtersInLevel[StaticVariables.CurrentLevel-1])
+		int tempbags = PlayerPrefs.GetInt("Bags" + StaticVariables.CategorySelect);
+		if(tempbags < StaticVariables.TotalCustomersInLevel[StaticVariables.CurrentLevel-1])
 		{
 			BagBtn.GetComponent<Image>().color = new Color32(100, 100, 100, 255);
 		}
@@ -113,7 +113,7 @@ public class LevelTargetScript : MonoBehaviour
 			StartBtn.GetComponent<Button>().interactable = true;
 		}
 
-		if(StaticVariables.CatergorySelect == 1)
+		if(StaticVariables.CategorySelect == 1)
 		{
 			BagsText.GetComponent<Text>().text = PlayerPrefs.GetInt("Bags1").ToString();
 			TopBagsText.GetComponent<Text>().text = PlayerPrefs.GetInt("Bags1").ToString();
@@ -122,7 +122,7 @@ public class LevelTargetScript : MonoBehaviour
 			CandiesText.GetComponent<Text>().text = PlayerPrefs.GetInt("Candy1").ToString();
 			TopCandiesText.GetComponent<Text>().text = PlayerPrefs.GetInt("Candy1").ToString();
 		}
-		else if(StaticVariables.CatergorySelect == 2)
+		else if(StaticVariables.CategorySelect == 2)
 		{
 			BagsText.GetComponent<Text>().text = PlayerPrefs.GetInt("Bags2").ToString();
 			TopBagsText.GetComponent<Text>().text = PlayerPrefs.GetInt("Bags2").ToString();
@@ -131,7 +131,7 @@ public class LevelTargetScript : MonoBehaviour
 			CandiesText.GetComponent<Text>().text = PlayerPrefs.GetInt("Candy2").ToString();
 			TopCandiesText.GetComponent<Text>().text = PlayerPrefs.GetInt("Candy2").ToString();
 		}
-		else if(StaticVariables.CatergorySelect == 3)
+		else if(StaticVariables.CategorySelect == 3)
 		{
 			BagsText.GetComponent<Text>().text = PlayerPrefs.GetInt("Bags3").ToString();
 			TopBagsText.GetComponent<Text>().text = PlayerPrefs.GetInt("Bags3").ToString();
@@ -140,7 +140,7 @@ public class LevelTargetScript : MonoBehaviour
 			CandiesText.GetComponent<Text>().text = PlayerPrefs.GetInt("Candy3").ToString();
 			TopCandiesText.GetComponent<Text>().text = PlayerPrefs.GetInt("Candy3").ToString();
 		}
-		else if(StaticVariables.CatergorySelect == 4)
+		else if(StaticVariables.CategorySelect == 4)
 		{
 			BagsText.GetComponent<Text>().text = PlayerPrefs.GetInt("Bags4").ToString();
 			TopBagsText.GetComponent<Text>().text = PlayerPrefs.GetInt("Bags4").ToString();
@@ -149,7 +149,7 @@ public class LevelTargetScript : MonoBehaviour
 			CandiesText.GetComponent<Text>().text = PlayerPrefs.GetInt("Candy4").ToString();
 			TopCandiesText.GetComponent<Text>().text = PlayerPrefs.GetInt("Candy4").ToString();
 		}
-		else if(StaticVariables.CatergorySelect == 5)
+		else if(StaticVariables.CategorySelect == 5)
 		{
 			BagsText.GetComponent<Text>().text = PlayerPrefs.GetInt("Bags5").ToString();
 			TopBagsText.GetComponent<Text>().text = PlayerPrefs.GetInt("Bags5").ToString();
@@ -182,35 +182,35 @@ public class LevelTargetScript : MonoBehaviour
 		}
 
 		//Special Power Up 
-		if(StaticVariables.CatergorySelect == 1)
+		if(StaticVariables.CategorySelect == 1)
 		{
 			if(PlayerPrefs.GetInt("Category1Done") == 0 && StaticVariables.CurrentLevel == PlayerPrefs.GetInt("Category1Random"))
 			{
 				specialBtn.SetActive(true);
 			}
 		}
-		else if(StaticVariables.CatergorySelect == 2)
+		else if(StaticVariables.CategorySelect == 2)
 		{
 			if(PlayerPrefs.GetInt("Category2Done") == 0 && StaticVariables.CurrentLevel == PlayerPrefs.GetInt("Category2Random"))
 			{
 				specialBtn.SetActive(true);
 			}
 		}
-		else if(StaticVariables.CatergorySelect == 3)
+		else if(StaticVariables.CategorySelect == 3)
 		{
 			if(PlayerPrefs.GetInt("Category3Done") == 0 && StaticVariables.CurrentLevel == PlayerPrefs.GetInt("Category3Random"))
 			{
 				specialBtn.SetActive(true);
 			}
 		}
-		else if(StaticVariables.CatergorySelect == 4)
+		else if(StaticVariables.CategorySelect == 4)
 		{
 			if(PlayerPrefs.GetInt("Category4Done") == 0 && StaticVariables.CurrentLevel == PlayerPrefs.GetInt("Category4Random"))
 			{
 				specialBtn.SetActive(true);
 			}
 		}
-		else if(StaticVariables.CatergorySelect == 5)
+		else if(StaticVariables.CategorySelect == 5)
 		{
 			if(PlayerPrefs.GetInt("Category5Done") == 0 && StaticVariables.CurrentLevel == PlayerPrefs.GetInt("Category5Random"))
 			{
@@ -221,7 +221,7 @@ public class LevelTargetScript : MonoBehaviour
 
 		if(StaticVariables.CurrentLevel == 3)
 		{
-			if(StaticVariables.CatergorySelect == 1)
+			if(StaticVariables.CategorySelect == 1)
 			{
 				if(PlayerPrefs.GetInt("AtmCard1") == 0)
 				{
@@ -240,7 +240,7 @@ public class LevelTargetScript : MonoBehaviour
 					StartCoroutine ("PopupAnimation2",this.LevelTargetPopup);
 				}
 			}
-			else if(StaticVariables.CatergorySelect == 2)
+			else if(StaticVariables.CategorySelect == 2)
 			{
 				if(PlayerPrefs.GetInt("AtmCard2") == 0)
 				{
@@ -259,9 +259,9 @@ public class LevelTargetScript : MonoBehaviour
 					StartCoroutine ("PopupAnimation2",this.LevelTargetPopup);
 				}
 			}
-			else if(StaticVariables.CatergorySelect >= 3)
+			else if(StaticVariables.CategorySelect >= 3)
 			{
-				if(PlayerPrefs.GetInt("AtmCard" + StaticVariables.CatergorySelect) == 0)
+				if(PlayerPrefs.GetInt("AtmCard" + StaticVariables.CategorySelect) == 0)
 				{
 					AtmMenu.SetActive(true);
 					if(PlayerPrefs.GetInt("TotalCoins") <500)
@@ -273,7 +273,7 @@ public class LevelTargetScript : MonoBehaviour
 					}
 					unlockPopup.SetActive(true);
 				}
-				else if(PlayerPrefs.GetInt("AtmCard" + StaticVariables.CatergorySelect) == 1)
+				else if(PlayerPrefs.GetInt("AtmCard" + StaticVariables.CategorySelect) == 1)
 				{
 					StartCoroutine ("PopupAnimation2",this.LevelTargetPopup);
 				}
@@ -281,7 +281,7 @@ public class LevelTargetScript : MonoBehaviour
 		}
 		else if(StaticVariables.CurrentLevel == 5)
 		{
-			if(PlayerPrefs.GetInt("BarCode" + StaticVariables.CatergorySelect) == 0)
+			if(PlayerPrefs.GetInt("BarCode" + StaticVariables.CategorySelect) == 0)
 			{
 				BarCodeMenu.SetActive(true);
 				if(PlayerPrefs.GetInt("TotalCoins") <700)
@@ -293,14 +293,14 @@ public class LevelTargetScript : MonoBehaviour
 				}
 				unlockPopup.SetActive(true);
 			}
-			else if(PlayerPrefs.GetInt("BarCode" + StaticVariables.CatergorySelect) == 1)
+			else if(PlayerPrefs.GetInt("BarCode" + StaticVariables.CategorySelect) == 1)
 			{
 				StartCoroutine ("PopupAnimation2",this.LevelTargetPopup);
 			}
 		}
 		else if(StaticVariables.CurrentLevel == 8)
 		{
-			if(StaticVariables.CatergorySelect == 1)
+			if(StaticVariables.CategorySelect == 1)
 			{
 				if(PlayerPrefs.GetInt("NFC1") == 0)
 				{
@@ -319,7 +319,7 @@ public class LevelTargetScript : MonoBehaviour
 					StartCoroutine ("PopupAnimation2",this.LevelTargetPopup);
 				}
 			}
-			else if(StaticVariables.CatergorySelect == 2)
+			else if(StaticVariables.CategorySelect == 2)
 			{
 				if(PlayerPrefs.GetInt("NFC2") == 0)
 				{
@@ -338,9 +338,9 @@ public class LevelTargetScript : MonoBehaviour
 					StartCoroutine ("PopupAnimation2",this.LevelTargetPopup);
 				}
 			}
-			else if(StaticVariables.CatergorySelect >= 3)
+			else if(StaticVariables.CategorySelect >= 3)
 			{
-				if(PlayerPrefs.GetInt("NFC" + StaticVariables.CatergorySelect) == 0)
+				if(PlayerPrefs.GetInt("NFC" + StaticVariables.CategorySelect) == 0)
 				{
 					NFCMEnu.SetActive(true);
 					if(PlayerPrefs.GetInt("TotalCoins") <1000)
@@ -352,7 +352,7 @@ public class LevelTargetScript : MonoBehaviour
 					}
 					unlockPopup.SetActive(true);
 				}
-				else if(PlayerPrefs.GetInt("NFC" + StaticVariables.CatergorySelect) == 1)
+				else if(PlayerPrefs.GetInt("NFC" + StaticVariables.CategorySelect) == 1)
 				{
 					StartCoroutine ("PopupAnimation2",this.LevelTargetPopup);
 				}
@@ -363,48 +363,48 @@ public class LevelTargetScript : MonoBehaviour
 			StartCoroutine ("PopupAnimation2",this.LevelTargetPopup);
 		}
 
-		if(StaticVariables.CatergorySelect == 1 && PlayerPrefs.GetInt("AtmCard1") == 1)
+		if(StaticVariables.CategorySelect == 1 && PlayerPrefs.GetInt("AtmCard1") == 1)
 		{
 			ATMIcon.SetActive(true);
 		}
-		else if(StaticVariables.CatergorySelect == 2 && PlayerPrefs.GetInt("AtmCard2") == 1)
+		else if(StaticVariables.CategorySelect == 2 && PlayerPrefs.GetInt("AtmCard2") == 1)
 		{
 			ATMIcon.SetActive(true);
 		}
-		else if(StaticVariables.CatergorySelect == 3 && PlayerPrefs.GetInt("AtmCard3") == 1)
+		else if(StaticVariables.CategorySelect == 3 && PlayerPrefs.GetInt("AtmCard3") == 1)
 		{
 			ATMIcon.SetActive(true);
 		}
-		else if(StaticVariables.CatergorySelect == 4 && PlayerPrefs.GetInt("AtmCard4") == 1)
+		else if(StaticVariables.CategorySelect == 4 && PlayerPrefs.GetInt("AtmCard4") == 1)
 		{
 			ATMIcon.SetActive(true);
 		}
-		else if(StaticVariables.CatergorySelect == 5 && PlayerPrefs.GetInt("AtmCard5") == 1)
+		else if(StaticVariables.CategorySelect == 5 && PlayerPrefs.GetInt("AtmCard5") == 1)
 		{
 			ATMIcon.SetActive(true);
 		}	
 
-		if(StaticVariables.CatergorySelect == 1 && PlayerPrefs.GetInt("NFC1") == 1)
+		if(StaticVariables.CategorySelect == 1 && PlayerPrefs.GetInt("NFC1") == 1)
 		{
 			NFCIcon.SetActive(true);
 		}
-		else if(StaticVariables.CatergorySelect == 2 && PlayerPrefs.GetInt("NFC2") == 1)
+		else if(StaticVariables.CategorySelect == 2 && PlayerPrefs.GetInt("NFC2") == 1)
 		{
 			NFCIcon.SetActive(true);
 		}
-		else if(StaticVariables.CatergorySelect == 3 && PlayerPrefs.GetInt("NFC3") == 1)
+		else if(StaticVariables.CategorySelect == 3 && PlayerPrefs.GetInt("NFC3") == 1)
 		{
 			NFCIcon.SetActive(true);
 		}
-		else if(StaticVariables.CatergorySelect == 4 && PlayerPrefs.GetInt("NFC4") == 1)
+		else if(StaticVariables.CategorySelect == 4 && PlayerPrefs.GetInt("NFC4") == 1)
 		{
 			NFCIcon.SetActive(true);
 		}
-		else if(StaticVariables.CatergorySelect == 5 && PlayerPrefs.GetInt("NFC5") == 1)
+		else if(StaticVariables.CategorySelect == 5 && PlayerPrefs.GetInt("NFC5") == 1)
 		{
 			NFCIcon.SetActive(true);
 		}	
-		FlurryAnalyticsCheck.StartFlurry("Category" + StaticVariables.CatergorySelect + "Level" + StaticVariables.CurrentLevel);
+		FlurryAnalyticsCheck.StartFlurry("Category" + StaticVariables.CategorySelect + "Level" + StaticVariables.CurrentLevel);
 	}	
 
 	public void BuyNow()
@@ -415,7 +415,7 @@ public class LevelTargetScript : MonoBehaviour
 		}
 		if(StaticVariables.CurrentLevel == 3)
 		{
-			if(StaticVariables.CatergorySelect == 1 && PlayerPrefs.GetInt("AtmCard1") == 0)
+			if(StaticVariables.CategorySelect == 1 && PlayerPrefs.GetInt("AtmCard1") == 0)
 			{
 				if(PlayerPrefs.GetInt("TotalCoins") >= 500)
 				{
@@ -428,7 +428,7 @@ public class LevelTargetScript : MonoBehaviour
 					StartCoroutine ("PopupAnimation2",this.LevelTargetPopup);
 				}
 			}
-			else if(StaticVariables.CatergorySelect == 2 && PlayerPrefs.GetInt("AtmCard2") == 0)
+			else if(StaticVariables.CategorySelect == 2 && PlayerPrefs.GetInt("AtmCard2") == 0)
 			{
 				if(PlayerPrefs.GetInt("TotalCoins") >= 500)
 				{
@@ -441,7 +441,7 @@ public class LevelTargetScript : MonoBehaviour
 					StartCoroutine ("PopupAnimation2",this.LevelTargetPopup);
 				}
 			}
-			else if(StaticVariables.CatergorySelect == 3 && PlayerPrefs.GetInt("AtmCard3") == 0)
+			else if(StaticVariables.CategorySelect == 3 && PlayerPrefs.GetInt("AtmCard3") == 0)
 			{
 				if(PlayerPrefs.GetInt("TotalCoins") >= 500)
 				{
@@ -454,7 +454,7 @@ public class LevelTargetScript : MonoBehaviour
 					StartCoroutine ("PopupAnimation2",this.LevelTargetPopup);
 				}
 			}
-			else if(StaticVariables.CatergorySelect == 4 && PlayerPrefs.GetInt("AtmCard4") == 0)
+			else if(StaticVariables.CategorySelect == 4 && PlayerPrefs.GetInt("AtmCard4") == 0)
 			{
 				if(PlayerPrefs.GetInt("TotalCoins") >= 500)
 				{
@@ -467,7 +467,7 @@ public class LevelTargetScript : MonoBehaviour
 					StartCoroutine ("PopupAnimation2",this.LevelTargetPopup);
 				}
 			}
-			else if(StaticVariables.CatergorySelect == 5 && PlayerPrefs.GetInt("AtmCard5") == 0)
+			else if(StaticVariables.CategorySelect == 5 && PlayerPrefs.GetInt("AtmCard5") == 0)
 			{
 				if(PlayerPrefs.GetInt("TotalCoins") >= 500)
 				{
@@ -483,7 +483,7 @@ public class LevelTargetScript : MonoBehaviour
 		}
 		else if(StaticVariables.CurrentLevel == 5)
 		{
-			if(PlayerPrefs.GetInt("BarCode" + StaticVariables.CatergorySelect) == 0)
+			if(PlayerPrefs.GetInt("BarCode" + StaticVariables.CategorySelect) == 0)
 			{
 				if(PlayerPrefs.GetInt("TotalCoins") >= 700)
 				{
@@ -492,7 +492,7 @@ public class LevelTargetScript : MonoBehaviour
 					PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins") - 700);
 					TotalCoinsText.GetComponent<Text>().text = PlayerPrefs.GetInt("TotalCoins").ToString();
 					
-					PlayerPrefs.SetInt("BarCode"+ StaticVariables.CatergorySelect,1);
+					PlayerPrefs.SetInt("BarCode"+ StaticVariables.CategorySelect,1);
 					unlockPopup.SetActive(false);
 					StartCoroutine ("PopupAnimation2",this.LevelTargetPopup);
 				}
@@ -504,7 +504,7 @@ public class LevelTargetScript : MonoBehaviour
 		}
 		else if(StaticVariables.CurrentLevel == 8)
 		{
-			if(StaticVariables.CatergorySelect == 1 && PlayerPrefs.GetInt("NFC1") == 0)
+			if(StaticVariables.CategorySelect == 1 && PlayerPrefs.GetInt("NFC1") == 0)
 			{
 				if(PlayerPrefs.GetInt("TotalCoins") >= 1000)
 				{
@@ -522,7 +522,7 @@ public class LevelTargetScript : MonoBehaviour
 					NotEnoughObj.SetActive(true);
 				}
 			}
-			else if(StaticVariables.CatergorySelect == 2 && PlayerPrefs.GetInt("NFC2") == 0)
+			else if(StaticVariables.CategorySelect == 2 && PlayerPrefs.GetInt("NFC2") == 0)
 			{
 				if(PlayerPrefs.GetInt("TotalCoins") >= 1000)
 				{
@@ -539,7 +539,7 @@ public class LevelTargetScript : MonoBehaviour
 					NotEnoughObj.SetActive(true);
 				}
 			}
-			else if(StaticVariables.CatergorySelect == 3 && PlayerPrefs.GetInt("NFC3") == 0)
+			else if(StaticVariables.CategorySelect == 3 && PlayerPrefs.GetInt("NFC3") == 0)
 			{
 				if(PlayerPrefs.GetInt("TotalCoins") >= 1000)
 				{
@@ -556,7 +556,7 @@ public class LevelTargetScript : MonoBehaviour
 					NotEnoughObj.SetActive(true);
 				}
 			}
-			else if(StaticVariables.CatergorySelect == 4 && PlayerPrefs.GetInt("NFC4") == 0)
+			else if(StaticVariables.CategorySelect == 4 && PlayerPrefs.GetInt("NFC4") == 0)
 			{
 				if(PlayerPrefs.GetInt("TotalCoins") >= 1000)
 				{
@@ -573,7 +573,7 @@ public class LevelTargetScript : MonoBehaviour
 					NotEnoughObj.SetActive(true);
 				}
 			}
-			else if(StaticVariables.CatergorySelect == 5 && PlayerPrefs.GetInt("NFC5") == 0)
+			else if(StaticVariables.CategorySelect == 5 && PlayerPrefs.GetInt("NFC5") == 0)
 			{
 				if(PlayerPrefs.GetInt("TotalCoins") >= 1000)
 				{
@@ -712,16 +712,16 @@ public class LevelTargetScript : MonoBehaviour
 		{
 			TargetBtns.GetComponent<AudioSource>().Play();
 		}
-		if(PlayerPrefs.GetInt("Bags" + StaticVariables.CatergorySelect) >=0 && PlayerPrefs.GetInt("TotalCoins") >= 10)
+		if(PlayerPrefs.GetInt("Bags" + StaticVariables.CategorySelect) >=0 && PlayerPrefs.GetInt("TotalCoins") >= 10)
 		{
-			PlayerPrefs.SetInt("Bags" + StaticVariables.CatergorySelect ,PlayerPrefs.GetInt("Bags" + StaticVariables.CatergorySelect)+1);
-			BagsText.GetComponent<Text>().text = PlayerPrefs.GetInt("Bags" + StaticVariables.CatergorySelect).ToString();
-			TopBagsText.GetComponent<Text>().text = PlayerPrefs.GetInt("Bags" + StaticVariables.CatergorySelect).ToString();
+			PlayerPrefs.SetInt("Bags" + StaticVariables.CategorySelect ,PlayerPrefs.GetInt("Bags" + StaticVariables.CategorySelect)+1);
+			BagsText.GetComponent<Text>().text = PlayerPrefs.GetInt("Bags" + StaticVariables.CategorySelect).ToString();
+			TopBagsText.GetComponent<Text>().text = PlayerPrefs.GetInt("Bags" + StaticVariables.CategorySelect).ToString();
 			
-			int todaydone = PlayerPrefs.GetInt ("TotalCoins");
-			PlayerPrefs.SetInt ("TotalCoins", (todaydone - 10));
+			int totalCoins = PlayerPrefs.GetInt ("TotalCoins");
+			PlayerPrefs.SetInt ("TotalCoins", (totalCoins - 10));
 			TotalCoinsText.GetComponent<Text>().text = PlayerPrefs.GetInt("TotalCoins").ToString();
-			if(PlayerPrefs.GetInt("Bags" + StaticVariables.CatergorySelect) >= StaticVariables.TotalCusomtersInLevel[StaticVariables.CurrentLevel-1])
+			if(PlayerPrefs.GetInt("Bags" + StaticVariables.CategorySelect) >= StaticVariables.TotalCustomersInLevel[StaticVariables.CurrentLevel-1])
 			{
 				BagBtn.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
 				StartBtn.GetComponent<Button>().interactable = true;
@@ -740,15 +740,15 @@ public class LevelTargetScript : MonoBehaviour
 		{
 			TargetBtns.GetComponent<AudioSource>().Play();
 		}
-		if(PlayerPrefs.GetInt("Robot" + StaticVariables.CatergorySelect) >=0 && PlayerPrefs.GetInt("TotalCoins") >= 400)
+		if(PlayerPrefs.GetInt("Robot" + StaticVariables.CategorySelect) >=0 && PlayerPrefs.GetInt("TotalCoins") >= 400)
 		{
-			PlayerPrefs.SetInt("Robot" + StaticVariables.CatergorySelect ,PlayerPrefs.GetInt("Robot" + StaticVariables.CatergorySelect)+1);
-			RobotText.GetComponent<Text>().text = PlayerPrefs.GetInt("Robot" + StaticVariables.CatergorySelect).ToString();
+			PlayerPrefs.SetInt("Robot" + StaticVariables.CategorySelect ,PlayerPrefs.GetInt("Robot" + StaticVariables.CategorySelect)+1);
+			RobotText.GetComponent<Text>().text = PlayerPrefs.GetInt("Robot" + StaticVariables.CategorySelect).ToString();
 			
-			int todaydone = PlayerPrefs.GetInt ("TotalCoins");
-			PlayerPrefs.SetInt ("TotalCoins", (todaydone - 400));
+			int totalCoins = PlayerPrefs.GetInt ("TotalCoins");
+			PlayerPrefs.SetInt ("TotalCoins", (totalCoins - 400));
 			TotalCoinsText.GetComponent<Text>().text = PlayerPrefs.GetInt("TotalCoins").ToString();
-			TopRobotsText.GetComponent<Text>().text = PlayerPrefs.GetInt("Robot" + StaticVariables.CatergorySelect).ToString();
+			TopRobotsText.GetComponent<Text>().text = PlayerPrefs.GetInt("Robot" + StaticVariables.CategorySelect).ToString();
 		}
 		else
 		{
@@ -764,15 +764,15 @@ public class LevelTargetScript : MonoBehaviour
 		{
 			TargetBtns.GetComponent<AudioSource>().Play();
 		}
-		if(PlayerPrefs.GetInt("Candy" + StaticVariables.CatergorySelect) >=0 && PlayerPrefs.GetInt("TotalCoins") >= 200)
+		if(PlayerPrefs.GetInt("Candy" + StaticVariables.CategorySelect) >=0 && PlayerPrefs.GetInt("TotalCoins") >= 200)
 		{
-			PlayerPrefs.SetInt("Candy" + StaticVariables.CatergorySelect ,PlayerPrefs.GetInt("Candy" + StaticVariables.CatergorySelect)+1);
-			CandiesText.GetComponent<Text>().text = PlayerPrefs.GetInt("Candy" + StaticVariables.CatergorySelect).ToString();
+			PlayerPrefs.SetInt("Candy" + StaticVariables.CategorySelect ,PlayerPrefs.GetInt("Candy" + StaticVariables.CategorySelect)+1);
+			CandiesText.GetComponent<Text>().text = PlayerPrefs.GetInt("Candy" + StaticVariables.CategorySelect).ToString();
 			
-			int todaydone = PlayerPrefs.GetInt ("TotalCoins");
-			PlayerPrefs.SetInt ("TotalCoins", (todaydone - 200));
+			int totalCoins = PlayerPrefs.GetInt ("TotalCoins");
+			PlayerPrefs.SetInt ("TotalCoins", (totalCoins - 200));
 			TotalCoinsText.GetComponent<Text>().text = PlayerPrefs.GetInt("TotalCoins").ToString();
-			TopCandiesText.GetComponent<Text>().text = PlayerPrefs.GetInt("Candy" + StaticVariables.CatergorySelect).ToString();
+			TopCandiesText.GetComponent<Text>().text = PlayerPrefs.GetInt("Candy" + StaticVariables.CategorySelect).ToString();
 		}
 		else
 		{
@@ -998,35 +998,35 @@ public class LevelTargetScript : MonoBehaviour
 		StartCoroutine ("PopupReverseAnimStore",this.StorePopup);
 		StartCoroutine("SelectStoreBtnActive",this.StorePopup);
 
-		if(StaticVariables.CatergorySelect == 1)
+		if(StaticVariables.CategorySelect == 1)
 		{
 			if(PlayerPrefs.GetInt("Category1Done") == 0 && StaticVariables.CurrentLevel == PlayerPrefs.GetInt("Category1Random"))
 			{
 				specialBtn.SetActive(true);
 			}
 		}
-		else if(StaticVariables.CatergorySelect == 2)
+		else if(StaticVariables.CategorySelect == 2)
 		{
 			if(PlayerPrefs.GetInt("Category2Done") == 0 && StaticVariables.CurrentLevel == PlayerPrefs.GetInt("Category2Random"))
 			{
 				specialBtn.SetActive(true);
 			}
 		}
-		else if(StaticVariables.CatergorySelect == 3)
+		else if(StaticVariables.CategorySelect == 3)
 		{
 			if(PlayerPrefs.GetInt("Category3Done") == 0 && StaticVariables.CurrentLevel == PlayerPrefs.GetInt("Category3Random"))
 			{
 				specialBtn.SetActive(true);
 			}
 		}
-		else if(StaticVariables.CatergorySelect == 4)
+		else if(StaticVariables.CategorySelect == 4)
 		{
 			if(PlayerPrefs.GetInt("Category4Done") == 0 && StaticVariables.CurrentLevel == PlayerPrefs.GetInt("Category4Random"))
 			{
 				specialBtn.SetActive(true);
 			}
 		}
-		else if(StaticVariables.CatergorySelect == 5)
+		else if(StaticVariables.CategorySelect == 5)
 		{
 			if(PlayerPrefs.GetInt("Category5Done") == 0 && StaticVariables.CurrentLevel == PlayerPrefs.GetInt("Category5Random"))
 			{
@@ -1037,12 +1037,12 @@ public class LevelTargetScript : MonoBehaviour
 		if(StaticVariables.StoreFromSavePopup)
 		{
 			StaticVariables.StoreFromSavePopup = false;
-			if(PlayerPrefs.GetInt("Candy" + StaticVariables.CatergorySelect) > 0)
+			if(PlayerPrefs.GetInt("Candy" + StaticVariables.CategorySelect) > 0)
 			{
 				GameObject.Find("CustomersList").transform.GetChild(0).GetChild(1).GetComponent<Image>().fillAmount = 1;
 				GameObject.Find("CustomersList").transform.GetChild(0).GetChild(1).GetComponent<Image>().color = Color.green;
-				PlayerPrefs.SetInt("Candy" + StaticVariables.CatergorySelect ,PlayerPrefs.GetInt("Candy" + StaticVariables.CatergorySelect)-1);
-				TopCandiesText.GetComponent<Text>().text = PlayerPrefs.GetInt("Candy" + StaticVariables.CatergorySelect).ToString();
+				PlayerPrefs.SetInt("Candy" + StaticVariables.CategorySelect ,PlayerPrefs.GetInt("Candy" + StaticVariables.CategorySelect)-1);
+				TopCandiesText.GetComponent<Text>().text = PlayerPrefs.GetInt("Candy" + StaticVariables.CategorySelect).ToString();
 
 			}
 			else{

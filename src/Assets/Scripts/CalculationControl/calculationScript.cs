@@ -70,7 +70,7 @@ public class calculationScript : MonoBehaviour {
 	public GameObject CashSlip,CashSlip2,CustomerCollection,CoinsParticle;
 	public GameObject BagsTopText,BagsTargetText,CompleteParticle;
 	int CoinsEarnedCustomer;
-	int NoOFSTars;
+	int NoOfStars;
 	public GameObject CoinsGotText,ReturnAmountParent;
 	//Return For Amount Bart
 	float ReturnAmount;
@@ -145,14 +145,14 @@ public class calculationScript : MonoBehaviour {
 		if(PlayerPrefs.GetInt ("Sound") == 0) {
 			CandyTopSound.GetComponent<AudioSource>().Play();
 		}
-		if (PlayerPrefs.GetInt ("Candy" + StaticVariables.CatergorySelect) > 0) {
+		if (PlayerPrefs.GetInt ("Candy" + StaticVariables.CategorySelect) > 0) {
 			if (CustomerList.transform.childCount > 0) {
-				PlayerPrefs.SetInt ("Candy" + StaticVariables.CatergorySelect, PlayerPrefs.GetInt ("Candy" + StaticVariables.CatergorySelect) - 1);
+				PlayerPrefs.SetInt ("Candy" + StaticVariables.CategorySelect, PlayerPrefs.GetInt ("Candy" + StaticVariables.CategorySelect) - 1);
 
 				CustomerList.transform.GetChild (0).GetChild (1).GetComponent<Image> ().fillAmount = 1;
 				CustomerList.transform.GetChild (0).GetChild (1).GetComponent<Image> ().color = Color.green;
 				
-				CandyTopText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Candy" + StaticVariables.CatergorySelect).ToString ();
+				CandyTopText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Candy" + StaticVariables.CategorySelect).ToString ();
 			}
 		} else {
 			MainIcon.GetComponent<Image>().sprite=MenuPopup2;
@@ -172,13 +172,13 @@ public class calculationScript : MonoBehaviour {
 		if(PlayerPrefs.GetInt ("Sound") == 0) {
 			RobotTopSound.GetComponent<AudioSource>().Play();
 		}
-		if ((PlayerPrefs.GetInt ("Robot" + StaticVariables.CatergorySelect) > 0)
+		if ((PlayerPrefs.GetInt ("Robot" + StaticVariables.CategorySelect) > 0)
 			) {
 
 
 			if (CustomerList.transform.childCount > 0) {
-				PlayerPrefs.SetInt ("Robot" + StaticVariables.CatergorySelect, PlayerPrefs.GetInt ("Robot" + StaticVariables.CatergorySelect) - 1);
-				RobotTopText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Robot" + StaticVariables.CatergorySelect).ToString ();
+				PlayerPrefs.SetInt ("Robot" + StaticVariables.CategorySelect, PlayerPrefs.GetInt ("Robot" + StaticVariables.CategorySelect) - 1);
+				RobotTopText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Robot" + StaticVariables.CategorySelect).ToString ();
 
 
 
@@ -205,12 +205,12 @@ public class calculationScript : MonoBehaviour {
 				cashSlipHint2.SetActive(false);
 				CustomerPoint.SetActive(false);
 				AtmCalculator.SetActive(false);
-				StartCoroutine("CaluclatorDisable");
+				StartCoroutine("CalculatorDisable");
 				StaticVariables.CustomerDonePurchasing++;
 
 				if (CustomerFail > 0) {
-					int VaalueCust = StaticVariables.CustomerDonePurchasing - 1;
-					NoOfCustomersDoneText.GetComponent<Text> ().text = VaalueCust.ToString ();
+					int ValueCust = StaticVariables.CustomerDonePurchasing - 1;
+					NoOfCustomersDoneText.GetComponent<Text> ().text = ValueCust.ToString ();
 				} else {
 					NoOfCustomersDoneText.GetComponent<Text> ().text = StaticVariables.CustomerDonePurchasing.ToString ();
 				
@@ -229,7 +229,7 @@ public class calculationScript : MonoBehaviour {
         }
 
 	}
-	IEnumerator CaluclatorDisable() {
+	IEnumerator CalculatorDisable() {
 		yield return new WaitForSeconds (4.5f);
 	}
 	IEnumerator buttonEnable(GameObject obj) {
@@ -430,7 +430,7 @@ public class calculationScript : MonoBehaviour {
 		if (!WrongAmountText.activeSelf) {
 			if (plusButtonTouchEnable) {
 				
-				if (StaticVariables.CatergorySelect == 1) {
+				if (StaticVariables.CategorySelect == 1) {
 					if (PlayerPrefs.GetInt ("Sound") == 0) {
 						TapSound.GetComponent<AudioSource> ().Play ();
 					}
@@ -445,7 +445,7 @@ public class calculationScript : MonoBehaviour {
 
 				}
 
-				if (StaticVariables.CatergorySelect == 2) {
+				if (StaticVariables.CategorySelect == 2) {
 					if (TotalCount == StaticVariables.SweetsItemsPrice [StaticVariables.RandomItem - 1]) {
 						LastCount += TotalCount;
 						ItemCalculationDone ();
@@ -455,7 +455,7 @@ public class calculationScript : MonoBehaviour {
 
 				}
 
-				if (StaticVariables.CatergorySelect == 3) {
+				if (StaticVariables.CategorySelect == 3) {
 					if (TotalCount == StaticVariables.SnacksItemsPrice [StaticVariables.RandomItem - 1]) {
 						LastCount += TotalCount;
 						ItemCalculationDone ();
@@ -661,13 +661,13 @@ public class calculationScript : MonoBehaviour {
 			PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + CoinsEarnedCustomer);
 			TotalCoins.GetComponent<Text> ().text = PlayerPrefs.GetInt ("TotalCoins").ToString ();
 			//Level Bag Controller
-			PlayerPrefs.SetInt ("Bags" + StaticVariables.CatergorySelect,
-				PlayerPrefs.GetInt ("Bags" + StaticVariables.CatergorySelect) - 1);
+			PlayerPrefs.SetInt ("Bags" + StaticVariables.CategorySelect,
+				PlayerPrefs.GetInt ("Bags" + StaticVariables.CategorySelect) - 1);
 			BagsTopText.GetComponent<Text> ().text =
-				PlayerPrefs.GetInt ("Bags" + StaticVariables.CatergorySelect).ToString ();
+				PlayerPrefs.GetInt ("Bags" + StaticVariables.CategorySelect).ToString ();
 
 			//Level Screen Start
-			BagsTargetText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Bags" + StaticVariables.CatergorySelect).ToString ();
+			BagsTargetText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Bags" + StaticVariables.CategorySelect).ToString ();
 			CoinsParticle.GetComponent<ParticleSystem> ().Play ();
 
 			yield return new WaitForSeconds (0.5f);
@@ -749,7 +749,7 @@ public class calculationScript : MonoBehaviour {
 				ResetDollarRupees (9);			
 			}
 			iTween.ScaleTo (CashBox.gameObject, iTween.Hash ("time", 0.5f, "scale", new Vector3(0.0f, 0.0f, 1)));
-			StaticVariables.ReturnAmout=0;
+			StaticVariables.ReturnAmount=0;
 			StaticVariables.AmountCalculationForCustomer=0;
 		}
 
@@ -773,7 +773,7 @@ public class calculationScript : MonoBehaviour {
 
 
 		//Calculator State Contol Value
-		if (PlayerPrefs.GetInt ("BarCode" + StaticVariables.CatergorySelect) == 0) {
+		if (PlayerPrefs.GetInt ("BarCode" + StaticVariables.CategorySelect) == 0) {
 			TextObj.SetActive (true);
 			TextObj.GetComponent<Text> ().text = "0";
 			ReturnTextObj.GetComponent<Text> ().text = "0";
@@ -783,33 +783,33 @@ public class calculationScript : MonoBehaviour {
 			ReturnCalText.SetActive (false);
 
 
-		} else if (PlayerPrefs.GetInt ("BarCode" + StaticVariables.CatergorySelect) == 1) {
+		} else if (PlayerPrefs.GetInt ("BarCode" + StaticVariables.CategorySelect) == 1) {
 			TextObj.SetActive (true);
 			ItemPriceText.GetComponent<Text> ().text = "0";
 			TotalPriceText.GetComponent<Text> ().text = "0";
 			ReturnBarCodeText.SetActive (false);
 			ReturnBarText.SetActive (false);
 		}
-		if(StaticVariables.CustomerDonePurchasing == StaticVariables.TotalCusomtersInLevel[StaticVariables.CurrentLevel-1]) {
+		if(StaticVariables.CustomerDonePurchasing == StaticVariables.TotalCustomersInLevel[StaticVariables.CurrentLevel-1]) {
 			if(StaticVariables.CurrentLevel == 4 || StaticVariables.CurrentLevel == 7 ||
 				StaticVariables.CurrentLevel == 9) {
 				//Level Just Have Customer Elimination s
 				//Customer max is 6
 				int CustomerTreated = StaticVariables.CustomerDonePurchasing - CustomerFail;
-				if(CustomerTreated == StaticVariables.TotalCusomtersInLevel[StaticVariables.CurrentLevel-1]) {
+				if(CustomerTreated == StaticVariables.TotalCustomersInLevel[StaticVariables.CurrentLevel-1]) {
 					Time.timeScale = 1;
-					int TotalCoinsforCustomers = StaticVariables.CustomersCoinsInLevel[StaticVariables.CurrentLevel-1] * StaticVariables.TotalCusomtersInLevel[StaticVariables.CurrentLevel-1];
-					float ValueOfTotalCusrtomer = (float)StaticVariables.CustomerCoins / (float)TotalCoinsforCustomers;
-					if(ValueOfTotalCusrtomer >= 0.7f) {
-						NoOFSTars = 3;
+					int TotalCoinsforCustomers = StaticVariables.CustomersCoinsInLevel[StaticVariables.CurrentLevel-1] * StaticVariables.TotalCustomersInLevel[StaticVariables.CurrentLevel-1];
+					float ValueOfTotalCustomer = (float)StaticVariables.CustomerCoins / (float)TotalCoinsforCustomers;
+					if(ValueOfTotalCustomer >= 0.7f) {
+						NoOfStars = 3;
 						SetStarsValues(3);
 						CoinsGotText.GetComponent<Text>().text = StaticVariables.CustomerCoins.ToString();
-					} else if(ValueOfTotalCusrtomer >= 0.4f) {
-						NoOFSTars = 2;
+					} else if(ValueOfTotalCustomer >= 0.4f) {
+						NoOfStars = 2;
 						SetStarsValues(2);
 						CoinsGotText.GetComponent<Text>().text = StaticVariables.CustomerCoins.ToString();
-					} else if(ValueOfTotalCusrtomer >= 0.02f) {
-						NoOFSTars = 1;
+					} else if(ValueOfTotalCustomer >= 0.02f) {
+						NoOfStars = 1;
 						SetStarsValues(1);
 						CoinsGotText.GetComponent<Text>().text = StaticVariables.CustomerCoins.ToString();
 					}
@@ -835,19 +835,19 @@ public class calculationScript : MonoBehaviour {
 				//Level PAss Controller
 				Time.timeScale = 1;
 
-				int TotalCoinsforCustomers = StaticVariables.CustomersCoinsInLevel [StaticVariables.CurrentLevel - 1] * StaticVariables.TotalCusomtersInLevel [StaticVariables.CurrentLevel - 1];
+				int TotalCoinsforCustomers = StaticVariables.CustomersCoinsInLevel [StaticVariables.CurrentLevel - 1] * StaticVariables.TotalCustomersInLevel [StaticVariables.CurrentLevel - 1];
 
-				float ValueOfTotalCusrtomer = (float)StaticVariables.CustomerCoins / (float)TotalCoinsforCustomers;
-				if (ValueOfTotalCusrtomer >= 0.7f) {
-					NoOFSTars = 3;
+				float ValueOfTotalCustomer = (float)StaticVariables.CustomerCoins / (float)TotalCoinsforCustomers;
+				if (ValueOfTotalCustomer >= 0.7f) {
+					NoOfStars = 3;
 					SetStarsValues (3);
 					CoinsGotText.GetComponent<Text>().text = StaticVariables.CustomerCoins.ToString();
-				} else if (ValueOfTotalCusrtomer >= 0.4f) {
-					NoOFSTars = 2;
+				} else if (ValueOfTotalCustomer >= 0.4f) {
+					NoOfStars = 2;
 					SetStarsValues (2);
 					CoinsGotText.GetComponent<Text>().text = StaticVariables.CustomerCoins.ToString();
-				} else if (ValueOfTotalCusrtomer >= 0.02f) {
-					NoOFSTars = 1;
+				} else if (ValueOfTotalCustomer >= 0.02f) {
+					NoOfStars = 1;
 					SetStarsValues (1);
 					CoinsGotText.GetComponent<Text>().text = StaticVariables.CustomerCoins.ToString();
 				}
@@ -875,32 +875,32 @@ public class calculationScript : MonoBehaviour {
 	}
 	void SetStarsValues(int StarsValue) {
 
-		if (StaticVariables.CatergorySelect == 1) {
+		if (StaticVariables.CategorySelect == 1) {
 			if (StaticVariables.CategoryArray1 [StaticVariables.CurrentLevel - 1] < StarsValue) {
 				StaticVariables.CategoryArray1 [StaticVariables.CurrentLevel - 1] = StarsValue;
 				PlayerPrefsX.SetIntArray ("Catergory1", StaticVariables.CategoryArray1); //Save Stars
 
 			}
-		} else if(StaticVariables.CatergorySelect == 2) {
+		} else if(StaticVariables.CategorySelect == 2) {
 			if (StaticVariables.CategoryArray2 [StaticVariables.CurrentLevel - 1] < StarsValue) {
 				StaticVariables.CategoryArray2 [StaticVariables.CurrentLevel - 1] = StarsValue;
 				PlayerPrefsX.SetIntArray ("Catergory2", StaticVariables.CategoryArray2); //Save Stars
 
 			}
-		}else if(StaticVariables.CatergorySelect == 3) {
+		}else if(StaticVariables.CategorySelect == 3) {
 			if (StaticVariables.CategoryArray3 [StaticVariables.CurrentLevel - 1] < StarsValue) {
 				StaticVariables.CategoryArray3 [StaticVariables.CurrentLevel - 1] = StarsValue;
 				PlayerPrefsX.SetIntArray ("Catergory3", StaticVariables.CategoryArray3); //Save Stars
 
 			}
-		}else if(StaticVariables.CatergorySelect == 4) {
+		}else if(StaticVariables.CategorySelect == 4) {
 			if (StaticVariables.CategoryArray4 [StaticVariables.CurrentLevel - 1] < StarsValue) {
 				StaticVariables.CategoryArray4 [StaticVariables.CurrentLevel - 1] = StarsValue;
 				PlayerPrefsX.SetIntArray ("Catergory4", StaticVariables.CategoryArray4); //Save Stars
 
 			}
 
-		}else if(StaticVariables.CatergorySelect == 5) {
+		}else if(StaticVariables.CategorySelect == 5) {
 			if (StaticVariables.CategoryArray5 [StaticVariables.CurrentLevel - 1] < StarsValue) {
 				StaticVariables.CategoryArray5 [StaticVariables.CurrentLevel - 1] = StarsValue;
 				PlayerPrefsX.SetIntArray ("Catergory5", StaticVariables.CategoryArray5); //Save Stars
@@ -910,7 +910,7 @@ public class calculationScript : MonoBehaviour {
 	}
 
 	void UnlockLevels() {
-		if(StaticVariables.CatergorySelect==1 )
+		if(StaticVariables.CategorySelect==1 )
 		{
 			if(StaticVariables.CurrentLevel <= 9) {
 				print("Level Unlock:::   "+(StaticVariables.CurrentLevel+1));
@@ -923,7 +923,7 @@ public class calculationScript : MonoBehaviour {
 			}
 
 
-		}else if(StaticVariables.CatergorySelect==2) {
+		}else if(StaticVariables.CategorySelect==2) {
 			if(StaticVariables.CurrentLevel <= 9) {
 				print("Level Unlock:::   "+(StaticVariables.CurrentLevel));
 				StaticVariables.Category2Unlock[StaticVariables.CurrentLevel]=1;
@@ -934,7 +934,7 @@ public class calculationScript : MonoBehaviour {
 				PlayerPrefs.SetInt("Category2Done",1);
 
 			}
-		}else if(StaticVariables.CatergorySelect==3) {
+		}else if(StaticVariables.CategorySelect==3) {
 			if(StaticVariables.CurrentLevel <= 9) {
 				print("Level Unlock:::   "+(StaticVariables.CurrentLevel+1));
 				StaticVariables.Category3Unlock[StaticVariables.CurrentLevel]=1;
@@ -973,7 +973,7 @@ public class calculationScript : MonoBehaviour {
 			Destroy(image.GetComponent<TweenPosition>());
 			//Star Popping animation
 			yield return new WaitForSeconds(0.3f);
-			for (int i = 0; i < NoOFSTars; i++) {
+			for (int i = 0; i < NoOfStars; i++) {
 				yield return new WaitForSeconds(0.3f);
 				if (PlayerPrefs.GetInt ("Sound") == 0) {
 					StarsSound.GetComponent<AudioSource> ().Play ();
@@ -998,11 +998,11 @@ public class calculationScript : MonoBehaviour {
 		TransBG.SetActive (false);
 		Time.timeScale = 1;
 		if (CustomerList.transform.childCount > 0) {
-			if (PlayerPrefs.GetInt ("Candy" + StaticVariables.CatergorySelect) > 0) {
-				PlayerPrefs.SetInt ("Candy" + StaticVariables.CatergorySelect, PlayerPrefs.GetInt ("Candy" + StaticVariables.CatergorySelect) - 1);
+			if (PlayerPrefs.GetInt ("Candy" + StaticVariables.CategorySelect) > 0) {
+				PlayerPrefs.SetInt ("Candy" + StaticVariables.CategorySelect, PlayerPrefs.GetInt ("Candy" + StaticVariables.CategorySelect) - 1);
 			
-				CandyTopText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Candy" + StaticVariables.CatergorySelect).ToString ();
-				print ("Candies After: " + PlayerPrefs.GetInt ("Candy" + StaticVariables.CatergorySelect));
+				CandyTopText.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Candy" + StaticVariables.CategorySelect).ToString ();
+				print ("Candies After: " + PlayerPrefs.GetInt ("Candy" + StaticVariables.CategorySelect));
 				CustomerList.transform.GetChild (0).GetChild (1).GetComponent<Image> ().fillAmount = 1;
 				CustomerList.transform.GetChild (0).GetChild (1).GetComponent<Image> ().color = Color.green;
 
@@ -1079,7 +1079,7 @@ public class calculationScript : MonoBehaviour {
 
 	}
 	public void HintPositionFindAndSet() {
-		if (StaticVariables.CatergorySelect == 1) {
+		if (StaticVariables.CategorySelect == 1) {
 			if (PlayerPrefs.GetInt ("BarCode1") == 0) {
 				if (!StaticVariables.CustomerEntertained) {
 					string s = StaticVariables.DrinksPriceList [StaticVariables.RandomItem - 1];
@@ -1089,7 +1089,7 @@ public class calculationScript : MonoBehaviour {
 					setHintFirst (s);
 				}
 			}
-		} else if (StaticVariables.CatergorySelect == 2) {
+		} else if (StaticVariables.CategorySelect == 2) {
 			if (PlayerPrefs.GetInt ("BarCode2") == 0) {
 				if (!StaticVariables.CustomerEntertained) {
 					string s = StaticVariables.SweetsPriceList [StaticVariables.RandomItem - 1];
@@ -1099,7 +1099,7 @@ public class calculationScript : MonoBehaviour {
 					setHintFirst (s);
 				}
 			}
-		} else if (StaticVariables.CatergorySelect == 3) {
+		} else if (StaticVariables.CategorySelect == 3) {
 			if (PlayerPrefs.GetInt ("BarCode3") == 0) {
 				if (!StaticVariables.CustomerEntertained) {
 					string s = StaticVariables.SnacksPriceList [StaticVariables.RandomItem - 1];
@@ -1172,12 +1172,12 @@ public class calculationScript : MonoBehaviour {
 
 	}
 	public void IsCheckInputAndSetHint(string inputStr) {
-		if (StaticVariables.CatergorySelect == 1) {
+		if (StaticVariables.CategorySelect == 1) {
 			if (!StaticVariables.CustomerEntertained) {
 				string s = StaticVariables.DrinksPriceList [StaticVariables.RandomItem - 1];
 				if (s.Length >= TotalDigitsInput) {
-					string getCharSting = s.Substring (TotalDigitsInput - 1, 1);
-					if (getCharSting == inputStr) {
+					string getCharString = s.Substring (TotalDigitsInput - 1, 1);
+					if (getCharString == inputStr) {
 
 						if (s.Length > TotalDigitsInput) {
 							newString = s.Substring (TotalDigitsInput, 1);
@@ -1202,8 +1202,8 @@ public class calculationScript : MonoBehaviour {
 			} else {
 				string s = CustomerHave.ToString ();
 				if (s.Length >= TotalDigitsInput) {
-					string getCharSting = s.Substring (TotalDigitsInput - 1, 1);
-					if (getCharSting == inputStr) {
+					string getCharString = s.Substring (TotalDigitsInput - 1, 1);
+					if (getCharString == inputStr) {
 						if (s.Length > TotalDigitsInput) {
 							newString = s.Substring (TotalDigitsInput, 1);
 						}
@@ -1242,12 +1242,12 @@ public class calculationScript : MonoBehaviour {
 					WrongPress.GetComponent<AudioSource> ().Play ();
 				}
 			}
-		} else if (StaticVariables.CatergorySelect == 2) {
+		} else if (StaticVariables.CategorySelect == 2) {
 			if (!StaticVariables.CustomerEntertained) {
 				string s = StaticVariables.SweetsPriceList [StaticVariables.RandomItem - 1];
 				if (s.Length >= TotalDigitsInput) {
-					string getCharSting = s.Substring (TotalDigitsInput - 1, 1);
-					if (getCharSting == inputStr) {
+					string getCharString = s.Substring (TotalDigitsInput - 1, 1);
+					if (getCharString == inputStr) {
 
 
 						if (s.Length > TotalDigitsInput) {
@@ -1272,8 +1272,8 @@ public class calculationScript : MonoBehaviour {
 			} else {
 				string s = CustomerHave.ToString ();
 				if (s.Length >= TotalDigitsInput) {
-					string getCharSting = s.Substring (TotalDigitsInput - 1, 1);
-					if (getCharSting == inputStr) {
+					string getCharString = s.Substring (TotalDigitsInput - 1, 1);
+					if (getCharString == inputStr) {
 
 
 						if (s.Length > TotalDigitsInput) {
@@ -1311,12 +1311,12 @@ public class calculationScript : MonoBehaviour {
 					WrongPress.GetComponent<AudioSource> ().Play ();
 				}
 			}
-		} else if (StaticVariables.CatergorySelect == 3) {
+		} else if (StaticVariables.CategorySelect == 3) {
 			if (!StaticVariables.CustomerEntertained) {
 				string s = StaticVariables.SnacksPriceList [StaticVariables.RandomItem - 1];
 				if (s.Length >= TotalDigitsInput) {
-					string getCharSting = s.Substring (TotalDigitsInput - 1, 1);
-					if (getCharSting == inputStr) {
+					string getCharString = s.Substring (TotalDigitsInput - 1, 1);
+					if (getCharString == inputStr) {
 						
 						if (s.Length > TotalDigitsInput) {
 							newString = s.Substring (TotalDigitsInput, 1);
@@ -1344,8 +1344,8 @@ public class calculationScript : MonoBehaviour {
 			} else {
 				string s = CustomerHave.ToString ();
 				if (s.Length >= TotalDigitsInput) {
-					string getCharSting = s.Substring (TotalDigitsInput - 1, 1);
-					if (getCharSting == inputStr) {
+					string getCharString = s.Substring (TotalDigitsInput - 1, 1);
+					if (getCharString == inputStr) {
 
 
 						if (s.Length > TotalDigitsInput) {
@@ -1405,10 +1405,10 @@ public class calculationScript : MonoBehaviour {
 		if (StaticVariables.PaymentType == 1) {
 			popup2.SetActive(false);
 			wallet.GetComponent<BoxCollider2D>().enabled = true;
-			if (PlayerPrefs.GetInt ("BarCode" + StaticVariables.CatergorySelect) == 0) {
+			if (PlayerPrefs.GetInt ("BarCode" + StaticVariables.CategorySelect) == 0) {
 				ShowCustomerHave (LastCount);
 				ReturnAmount = CustomerHave - LastCount;
-				StaticVariables.ReturnAmout = ReturnAmount;
+				StaticVariables.ReturnAmount = ReturnAmount;
 				iTween.ScaleTo (wallet.gameObject, iTween.Hash ("time", 0.5f, "scale", Vector3.one));
 				iTween.MoveTo(wallet.gameObject, iTween.Hash ("delay", 0.1f, "position", 
 					new Vector3 (-200, 150, 0),
@@ -1417,11 +1417,11 @@ public class calculationScript : MonoBehaviour {
 				StartCoroutine ("hintAndCalButtonEnable");
 
 
-			} else if (PlayerPrefs.GetInt ("BarCode" + StaticVariables.CatergorySelect) == 1) {
+			} else if (PlayerPrefs.GetInt ("BarCode" + StaticVariables.CategorySelect) == 1) {
 				ShowCustomerHave (StaticVariables.TotalPrice);
 				ReturnAmount = CustomerHave - StaticVariables.TotalPrice;
 				print ("ReturnAmount" + ReturnAmount+"CustomerHave:"+CustomerHave+"TotalPrice"+StaticVariables.TotalPrice);
-				StaticVariables.ReturnAmout = ReturnAmount;
+				StaticVariables.ReturnAmount = ReturnAmount;
 				iTween.ScaleTo (wallet.gameObject, iTween.Hash ("time", 0.5f, "scale", Vector3.one));
 				iTween.MoveTo(wallet.gameObject, iTween.Hash ("delay", 0.1f, "position", 
 					new Vector3 (-200, 150, 0),
@@ -1436,33 +1436,33 @@ public class calculationScript : MonoBehaviour {
 		} else if (StaticVariables.PaymentType == 2) {
 			//Credit Card Payment CAlculation
 			//By Customer Tap
-			if (StaticVariables.CatergorySelect == 1) {
+			if (StaticVariables.CategorySelect == 1) {
 				if (PlayerPrefs.GetInt ("BarCode1") == 0) {
 					StaticVariables.TotalPrice = LastCount;
 					LastCount = 0;
 				}
 
-			} else if (StaticVariables.CatergorySelect == 2) {
+			} else if (StaticVariables.CategorySelect == 2) {
 				if (PlayerPrefs.GetInt ("BarCode2") == 0) {
 					StaticVariables.TotalPrice = LastCount;
 					LastCount = 0;
 				}
 
-			}else if (StaticVariables.CatergorySelect == 3) {
+			}else if (StaticVariables.CategorySelect == 3) {
 				if (PlayerPrefs.GetInt ("BarCode3") == 0) {
 					StaticVariables.TotalPrice = LastCount;
 					LastCount = 0;
 				}
 
 			}
-			else if (StaticVariables.CatergorySelect == 4) {
+			else if (StaticVariables.CategorySelect == 4) {
 				if (PlayerPrefs.GetInt ("BarCode4") == 0) {
 					StaticVariables.TotalPrice = LastCount;
 					LastCount = 0;
 				}
 
 			}
-			else if (StaticVariables.CatergorySelect == 5) {
+			else if (StaticVariables.CategorySelect == 5) {
 				if (PlayerPrefs.GetInt ("BarCode5") == 0) {
 					StaticVariables.TotalPrice = LastCount;
 					LastCount = 0;
@@ -1655,11 +1655,11 @@ public class calculationScript : MonoBehaviour {
 			StaticVariables.TotalPrice =0;
 
 
-			if (PlayerPrefs.GetInt ("BarCode" + StaticVariables.CatergorySelect) == 0) {
+			if (PlayerPrefs.GetInt ("BarCode" + StaticVariables.CategorySelect) == 0) {
 				BillTextShow.GetComponent<Text> ().text = StaticVariables.TotalPrice.ToString ();
 				AtmTextOBj.GetComponent<Text> ().text = StaticVariables.TotalPrice.ToString ();
 
-			} else if (PlayerPrefs.GetInt ("BarCode" + StaticVariables.CatergorySelect) == 1) {
+			} else if (PlayerPrefs.GetInt ("BarCode" + StaticVariables.CategorySelect) == 1) {
 				ItemPriceText.GetComponent<Text> ().text = StaticVariables.TotalPrice.ToString ();
 				TotalPriceText.GetComponent<Text> ().text = StaticVariables.TotalPrice.ToString ();
 				AtmTextOBj.GetComponent<Text> ().text = StaticVariables.TotalPrice.ToString ();
@@ -1738,7 +1738,7 @@ public class calculationScript : MonoBehaviour {
 			x++;
 		}
 
-		if (PlayerPrefs.GetInt ("BarCode" + StaticVariables.CatergorySelect) == 1) {
+		if (PlayerPrefs.GetInt ("BarCode" + StaticVariables.CategorySelect) == 1) {
 
 			CashCollectHint2.SetActive (true);
 		}

@@ -65,13 +65,13 @@ public class ReturnAmountCollision : MonoBehaviour {
 					iTween.MoveTo(collisionObject.gameObject, iTween.Hash( "position", new Vector3(4, 44), "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
 					iTween.ScaleTo(collisionObject.gameObject, iTween.Hash("delay",0.5f , "time",1f, "scale",new Vector3(0,0,1)));
 					
-					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout){
+					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						Destroy(collisionObject.gameObject, 1);
 						GameObject coinLive = (GameObject)Instantiate(Dollar1);
 						coinLive.transform.SetParent(ReturnAmountParent.transform.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(-176f,82f,0));
-					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmout){
+					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmount){
 						StartCoroutine("DestroyAllCashAndCashSlip");
 						HintDisable();
 						popup4.SetActive(false);
@@ -90,13 +90,13 @@ public class ReturnAmountCollision : MonoBehaviour {
 					iTween.MoveTo(collisionObject.gameObject, iTween.Hash( "position", new Vector3(4, 44), "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
 					iTween.ScaleTo(collisionObject.gameObject, iTween.Hash("delay",0.5f , "time",1f, "scale",new Vector3(0,0,1)));
 					
-					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout){
+					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						Destroy(collisionObject.gameObject, 1);
 						GameObject coinLive = (GameObject)Instantiate(Dollar2);
 						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(-46f,82f,0));
-					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmout){
+					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmount){
 						StartCoroutine("DestroyAllCashAndCashSlip");
 						HintDisable();
 						popup4.SetActive(false);
@@ -116,13 +116,13 @@ public class ReturnAmountCollision : MonoBehaviour {
 					iTween.MoveTo(collisionObject.gameObject, iTween.Hash( "position", new Vector3(4, 44), "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
 					iTween.ScaleTo(collisionObject.gameObject, iTween.Hash("delay",0.5f , "time",1f, "scale",new Vector3(0,0,1)));
 					
-					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout){
+					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						Destroy(collisionObject.gameObject, 1);
 						GameObject coinLive = (GameObject)Instantiate(Dollar5);
 						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(84f,84f,0));
-					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmout){
+					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmount){
 						StartCoroutine("DestroyAllCashAndCashSlip");
 						HintDisable();
 						popup4.SetActive(false);
@@ -143,13 +143,13 @@ public class ReturnAmountCollision : MonoBehaviour {
 					iTween.MoveTo(collisionObject.gameObject, iTween.Hash( "position", new Vector3(4, 44), "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
 					iTween.ScaleTo(collisionObject.gameObject, iTween.Hash("delay",0.5f , "time",1f, "scale",new Vector3(0,0,1)));
 					
-					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout){
+					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						Destroy(collisionObject.gameObject, 1);
 						GameObject coinLive = (GameObject)Instantiate(Dollar10);
 						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(-185f,23f,0));
-					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmout){
+					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmount){
 						StartCoroutine("DestroyAllCashAndCashSlip");
 						HintDisable();
 						popup4.SetActive(false);
@@ -169,13 +169,13 @@ public class ReturnAmountCollision : MonoBehaviour {
 					iTween.MoveTo(collisionObject.gameObject, iTween.Hash( "position", new Vector3(4, 44), "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
 					iTween.ScaleTo(collisionObject.gameObject, iTween.Hash("delay",0.5f , "time",1f, "scale",new Vector3(0,0,1)));
 					
-					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout){
+					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						Destroy(collisionObject.gameObject, 1);
 						GameObject coinLive = (GameObject)Instantiate(Dollar20);
 						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(-44f,21f,0));
-					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmout){
+					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmount){
 						StartCoroutine("DestroyAllCashAndCashSlip");
 						HintDisable();
 						popup4.SetActive(false);
@@ -194,13 +194,13 @@ public class ReturnAmountCollision : MonoBehaviour {
 					iTween.ScaleTo(collisionObject.gameObject, iTween.Hash("delay",0.5f , "time",1f, "scale",new Vector3(0,0,1)));
 					iTween.MoveTo(collisionObject.gameObject, iTween.Hash( "position", new Vector3(-203, 440), "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
 					
-					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout){
+					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						Destroy(collisionObject.gameObject, 1);
 						GameObject coinLive = (GameObject)Instantiate(Dollar50);
 						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(91f, 23f,0f));
-					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmout){
+					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmount){
 						StartCoroutine("DestroyAllCashAndCashSlip");
 						HintDisable();
 						popup4.SetActive(false);
@@ -219,13 +219,13 @@ public class ReturnAmountCollision : MonoBehaviour {
 					iTween.ScaleTo(collisionObject.gameObject, iTween.Hash("delay",0.5f , "time",1f, "scale",new Vector3(0,0,1)));
 					iTween.MoveTo(collisionObject.gameObject, iTween.Hash( "position", new Vector3(-203, 440), "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
 					
-					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout){
+					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						Destroy(collisionObject.gameObject, 1);
 						GameObject coinLive = (GameObject)Instantiate(Dollar100);
 						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(-197f, -46f,0f));
-					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmout){
+					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmount){
 						StartCoroutine("DestroyAllCashAndCashSlip");
 						HintDisable();
 						popup4.SetActive(false);
@@ -250,13 +250,13 @@ public class ReturnAmountCollision : MonoBehaviour {
 					iTween.ScaleTo(collisionObject.gameObject, iTween.Hash("delay",0.5f , "time",1f, "scale",new Vector3(0,0,1)));
 					iTween.MoveTo(collisionObject.gameObject, iTween.Hash( "position", new Vector3(0.0f, 35.0f), "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
 					
-					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout){
+					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						Destroy(collisionObject.gameObject, 1);
 						GameObject coinLive = (GameObject)Instantiate(Cent50);
 						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(115f, -42f,0f));
-					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmout){
+					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmount){
 						StartCoroutine("DestroyAllCashAndCashSlip");
 						HintDisable();
 						popup4.SetActive(false);
@@ -278,13 +278,13 @@ public class ReturnAmountCollision : MonoBehaviour {
 					iTween.ScaleTo(collisionObject.gameObject, iTween.Hash("delay",0.5f , "time",1f, "scale",new Vector3(0,0,1)));
 					iTween.MoveTo(collisionObject.gameObject, iTween.Hash( "position", new Vector3(0.0f, 35.0f), "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
 					
-					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout){
+					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						Destroy(collisionObject.gameObject, 1);
 						GameObject coinLive = (GameObject)Instantiate(Cent25);
 						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(20f, -42f,0f));
-					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmout){
+					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmount){
 						StartCoroutine("DestroyAllCashAndCashSlip");
 						HintDisable();
 						popup4.SetActive(false);
@@ -307,13 +307,13 @@ public class ReturnAmountCollision : MonoBehaviour {
 					iTween.ScaleTo(collisionObject.gameObject, iTween.Hash("delay",0.5f , "time",1f, "scale",new Vector3(0,0,1)));
 					iTween.MoveTo(collisionObject.gameObject, iTween.Hash( "position", new Vector3(0.0f, 35.0f), "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
 					
-					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout){
+					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						Destroy(collisionObject.gameObject, 1);
 						GameObject coinLive = (GameObject)Instantiate(Cent10);
 						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(-70f, -40f,0f));
-					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmout){
+					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmount){
 						StartCoroutine("DestroyAllCashAndCashSlip");
 						HintDisable();
 						popup4.SetActive(false);
@@ -334,13 +334,13 @@ public class ReturnAmountCollision : MonoBehaviour {
 					iTween.ScaleTo(collisionObject.gameObject, iTween.Hash("delay",0.5f , "time",1f, "scale",new Vector3(0,0,1)));
 					iTween.MoveTo(collisionObject.gameObject, iTween.Hash( "position", new Vector3(0.0f, 35.0f), "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
 					
-					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout){
+					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						Destroy(collisionObject.gameObject, 1);
 						GameObject coinLive = (GameObject)Instantiate(Cent5);
 						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(15f, -10f,0f));
-					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmout){
+					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmount){
 						StartCoroutine("DestroyAllCashAndCashSlip");
 						HintDisable();
 						popup4.SetActive(false);
@@ -360,14 +360,14 @@ public class ReturnAmountCollision : MonoBehaviour {
 					iTween.ScaleTo(collisionObject.gameObject, iTween.Hash("delay",0.5f , "time",1f, "scale",new Vector3(0,0,1)));
 					iTween.MoveTo(collisionObject.gameObject, iTween.Hash( "position", new Vector3(0.0f, 35.0f), "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
 					
-					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout){
+					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						
 						Destroy(collisionObject.gameObject, 1);
 						GameObject coinLive = (GameObject)Instantiate(Cent1);
 						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(148f, 4f,0f));
-					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmout){
+					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmount){
 						StartCoroutine("DestroyAllCashAndCashSlip");
 						HintDisable();
 						popup4.SetActive(false);
@@ -425,10 +425,10 @@ public class ReturnAmountCollision : MonoBehaviour {
 		}
 	}
 	void HintDisable(){
-		if(PlayerPrefs.GetInt("BarCode"+StaticVariables.CatergorySelect) == 0){
+		if(PlayerPrefs.GetInt("BarCode"+StaticVariables.CategorySelect) == 0){
 			CashReturnHint.SetActive(false);
 			CashSlipHint.SetActive(true);
-		}else if(PlayerPrefs.GetInt("BarCode"+StaticVariables.CatergorySelect) == 1){
+		}else if(PlayerPrefs.GetInt("BarCode"+StaticVariables.CategorySelect) == 1){
 			CashSlipHint2.SetActive(true);
 			CashReturnHint2.SetActive(false);
 			CashSlip.transform.SetParent(GameObject.Find("BottomLeft").transform);
@@ -449,27 +449,27 @@ public class ReturnAmountCollision : MonoBehaviour {
 		
 		print("Amount Cal:  "+StaticVariables.AmountCalculationForCustomer + "REturn: " + ReturnSelect);
 		//If Paid Amount is equal to Price --> No Return Money
-		if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmout){
+		if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmount){
 			print("Dont Returning Cash");
-			ReturnRupee = StaticVariables.ReturnAmout - StaticVariables.AmountCalculationForCustomer;
+			ReturnRupee = StaticVariables.ReturnAmount - StaticVariables.AmountCalculationForCustomer;
 			ReturnRupee = (float)System.Math.Round((double)ReturnRupee, (int)1) ;
-            if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CatergorySelect) == 0)
+            if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CategorySelect) == 0)
             {
                 ReturnTextMachine.GetComponent<Text>().text = ReturnRupee.ToString();
             }
-            else if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CatergorySelect) == 1)
+            else if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CategorySelect) == 1)
             {
                 ReturnTextBarCode.GetComponent<Text>().text = ReturnRupee.ToString();
             }
 			return true ;
-		}else if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmout){
-			ReturnRupee = StaticVariables.ReturnAmout - StaticVariables.AmountCalculationForCustomer;
+		}else if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
+			ReturnRupee = StaticVariables.ReturnAmount - StaticVariables.AmountCalculationForCustomer;
 			ReturnRupee = (float)System.Math.Round((double)ReturnRupee, (int)2) ;
-            if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CatergorySelect) == 0)
+            if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CategorySelect) == 0)
             {
                 ReturnTextMachine.GetComponent<Text>().text = ReturnRupee.ToString();
             }
-            else if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CatergorySelect) == 1)
+            else if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CategorySelect) == 1)
             {
                 ReturnTextBarCode.GetComponent<Text>().text = ReturnRupee.ToString();
             }
@@ -477,13 +477,13 @@ public class ReturnAmountCollision : MonoBehaviour {
 		}else{
 			StaticVariables.AmountCalculationForCustomer -= ReturnSelect;
 			StaticVariables.AmountCalculationForCustomer = (float)System.Math.Round((double)StaticVariables.AmountCalculationForCustomer, (int)2) ;
-			ReturnRupee = StaticVariables.ReturnAmout - StaticVariables.AmountCalculationForCustomer;
+			ReturnRupee = StaticVariables.ReturnAmount - StaticVariables.AmountCalculationForCustomer;
 			ReturnRupee = (float)System.Math.Round((double)ReturnRupee, (int)2) ;
-            if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CatergorySelect) == 0)
+            if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CategorySelect) == 0)
             {
                 ReturnTextMachine.GetComponent<Text>().text = ReturnRupee.ToString();
             }
-            else if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CatergorySelect) == 1)
+            else if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CategorySelect) == 1)
             {
                 ReturnTextBarCode.GetComponent<Text>().text = ReturnRupee.ToString();
             }
@@ -509,7 +509,7 @@ public class ReturnAmountCollision : MonoBehaviour {
 		yield return new WaitForSeconds(0.2f);
 
 		//Show Cash Calculation Slip Under Proper Tab
-		if( PlayerPrefs.GetInt("BarCode"+StaticVariables.CatergorySelect) == 0){
+		if( PlayerPrefs.GetInt("BarCode"+StaticVariables.CategorySelect) == 0){
 			CashSlip.transform.SetParent(GameObject.Find("BottomLeft").transform);
 			CashSlip.transform.localScale = new Vector3(1f,1f,1f);
 			iTween.Stop(CashSlip.gameObject);
