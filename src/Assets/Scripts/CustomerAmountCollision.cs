@@ -56,17 +56,7 @@ public class CustomerAmountCollision : MonoBehaviour
             collisionObject.tag = "NotMove";
             StaticVariables.CustomerAmountCount += 20;
             collisionObject.transform.SetParent(GameObject.Find("CustomerCollection").transform);
-            iTween.MoveTo(collisionObject.gameObject, iTween.Hash(new object[]
-            {
-                "position",
-                new Vector3(-2f, 54f),
-                "time",
-                0.5f,
-                "easeType",
-                iTween.EaseType.linear,
-                "islocal",
-                true
-            }));
+            iTween.MoveTo(collisionObject.gameObject, iTween.Hash("position", new Vector3(-2f, 54f), "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
             CheckCustomerAmountGiven();
         }
         else if (gameObject.name == "10Dollar" && collisionObject.name == "10" && iTween.Count(collisionObject.gameObject) <= 0)
@@ -74,17 +64,7 @@ public class CustomerAmountCollision : MonoBehaviour
             collisionObject.tag = "NotMove";
             StaticVariables.CustomerAmountCount += 10;
             collisionObject.transform.SetParent(GameObject.Find("CustomerCollection").transform);
-            iTween.MoveTo(collisionObject.gameObject, iTween.Hash(new object[]
-            {
-                "position",
-                new Vector3(-143f, 55f),
-                "time",
-                0.5f,
-                "easeType",
-                iTween.EaseType.linear,
-                "islocal",
-                true
-            }));
+            iTween.MoveTo(collisionObject.gameObject, iTween.Hash("position", new Vector3(-143f, 55f), "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
             CheckCustomerAmountGiven();
         }
         else if (gameObject.name == "5Dollar" && collisionObject.name == "5" && iTween.Count(collisionObject.gameObject) <= 0)
@@ -92,17 +72,7 @@ public class CustomerAmountCollision : MonoBehaviour
             collisionObject.tag = "NotMove";
             StaticVariables.CustomerAmountCount += 5;
             collisionObject.transform.SetParent(GameObject.Find("CustomerCollection").transform);
-            iTween.MoveTo(collisionObject.gameObject, iTween.Hash(new object[]
-            {
-                "position",
-                new Vector3(126f, 117f),
-                "time",
-                0.5f,
-                "easeType",
-                iTween.EaseType.linear,
-                "islocal",
-                true
-            }));
+            iTween.MoveTo(collisionObject.gameObject, iTween.Hash("position", new Vector3(126f, 117f), "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
             CheckCustomerAmountGiven();
         }
         else if (gameObject.name == "2Dollar" && collisionObject.name == "2" && iTween.Count(collisionObject.gameObject) <= 0)
@@ -110,17 +80,7 @@ public class CustomerAmountCollision : MonoBehaviour
             collisionObject.tag = "NotMove";
             collisionObject.transform.SetParent(GameObject.Find("CustomerCollection").transform);
             StaticVariables.CustomerAmountCount += 2;
-            iTween.MoveTo(collisionObject.gameObject, iTween.Hash(new object[]
-            {
-                "position",
-                new Vector3(-3f, 113f),
-                "time",
-                0.5f,
-                "easeType",
-                iTween.EaseType.linear,
-                "islocal",
-                true
-            }));
+            iTween.MoveTo(collisionObject.gameObject, iTween.Hash("position", new Vector3(-3f, 113f), "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
             CheckCustomerAmountGiven();
         }
         else if (gameObject.name == "1Dollar" && collisionObject.name == "1" && iTween.Count(collisionObject.gameObject) <= 0)
@@ -128,17 +88,7 @@ public class CustomerAmountCollision : MonoBehaviour
             collisionObject.tag = "NotMove";
             StaticVariables.CustomerAmountCount++;
             collisionObject.transform.SetParent(GameObject.Find("CustomerCollection").transform);
-            iTween.MoveTo(collisionObject.gameObject, iTween.Hash(new object[]
-            {
-                "position",
-                new Vector3(-134f, 113f),
-                "time",
-                0.5f,
-                "easeType",
-                iTween.EaseType.linear,
-                "islocal",
-                true
-            }));
+            iTween.MoveTo(collisionObject.gameObject, iTween.Hash("position", new Vector3(-134f, 113f), "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
             CheckCustomerAmountGiven();
         }
         else if (gameObject.name == "ATMScannerMachine" && collisionObject.name == "CreditCard" && iTween.Count(collisionObject.gameObject) <= 0)
@@ -147,42 +97,24 @@ public class CustomerAmountCollision : MonoBehaviour
             CreditCardHint.SetActive(false);
             collisionObject.gameObject.SetActive(false);
             gameObject.transform.GetChild(0).gameObject.SetActive(true);
-            iTween.MoveTo(gameObject.transform.GetChild(0).gameObject, iTween.Hash(new object[]
-            {
-                "delay",
-                1f,
-                "position",
-                new Vector3(-108f, 15f),
-                "time",
-                0.5f,
-                "easeType",
-                iTween.EaseType.linear,
-                "islocal",
-                true
-            }));
-            base.StartCoroutine("CreditCardAnimation", collisionObject.gameObject);
+            iTween.MoveTo(gameObject.transform.GetChild(0).gameObject, iTween.Hash("delay", 1f, "position", new Vector3(-108f, 15f), "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
+            StartCoroutine("CreditCardAnimation", collisionObject.gameObject);
         }
         else if (gameObject.name == "NFCMAchine" && collisionObject.name == "NFCMobile" && iTween.Count(collisionObject.gameObject) <= 0)
         {
             collisionObject.tag = "NotMove";
             collisionObject.transform.SetParent(gameObject.transform);
             nfcMobileHint.SetActive(false);
-            base.StartCoroutine("NFCAnimation", collisionObject.gameObject);
+            StartCoroutine("NFCAnimation", collisionObject.gameObject);
         }
     }
 
     private void CheckCustomerAmountGiven()
     {
-        print(string.Concat(new object[]
-        {
-            "CustomerAmountCount",
-            StaticVariables.CustomerAmountCount,
-            "          CustomerHave",
-            StaticVariables.CustomerHaveRupees
-        }));
+        print("CustomerAmountCount" + StaticVariables.CustomerAmountCount + "          CustomerHave" + StaticVariables.CustomerHaveRupees);
         if (StaticVariables.CustomerHaveRupees == StaticVariables.CustomerAmountCount)
         {
-            base.StartCoroutine("ReturnCash");
+            StartCoroutine("ReturnCash");
             CashCollectHint.SetActive(false);
             CashCollectHint2.SetActive(false);
             StaticVariables.CustomerAmountCount = 0;
@@ -198,49 +130,18 @@ public class CustomerAmountCollision : MonoBehaviour
         obj.tag = "Untagged";
         yield return new WaitForSeconds(2f);
         atmCalculator.SetActive(true);
-        yield break;
     }
 
     private IEnumerator NFCAnimation(GameObject obj)
     {
         yield return new WaitForSeconds(0.1f);
-        iTween.MoveTo(obj.gameObject, iTween.Hash(new object[]
-        {
-            "position",
-            new Vector3(-4.9f, 27.5f),
-            "time",
-            0.5f,
-            "easeType",
-            iTween.EaseType.linear,
-            "islocal",
-            true
-        }));
+        iTween.MoveTo(obj.gameObject, iTween.Hash("position", new Vector3(-4.9f, 27.5f), "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
         yield return new WaitForSeconds(1f);
         Cash1.SetActive(true);
         Cash2.SetActive(true);
-        iTween.MoveTo(Cash1.gameObject, iTween.Hash(new object[]
-        {
-            "position",
-            new Vector3(-70f, 720f),
-            "time",
-            0.5f,
-            "easeType",
-            iTween.EaseType.linear,
-            "islocal",
-            true
-        }));
+        iTween.MoveTo(Cash1.gameObject, iTween.Hash("position", new Vector3(-70f, 720f), "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
         yield return new WaitForSeconds(0.5f);
-        iTween.MoveTo(Cash2.gameObject, iTween.Hash(new object[]
-        {
-            "position",
-            new Vector3(-70f, 720f),
-            "time",
-            0.5f,
-            "easeType",
-            iTween.EaseType.linear,
-            "islocal",
-            true
-        }));
+        iTween.MoveTo(Cash2.gameObject, iTween.Hash("position", new Vector3(-70f, 720f), "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
         yield return new WaitForSeconds(2.5f);
         Cash1.SetActive(false);
         Cash2.SetActive(false);
@@ -254,7 +155,6 @@ public class CustomerAmountCollision : MonoBehaviour
         StaticVariables.CustomerDonePurchasing++;
         NoOfCustomersDone.GetComponent<Text>().text = StaticVariables.CustomerDonePurchasing.ToString();
         CalculationObj.SendMessage("CustomerCoinsGet");
-        yield break;
     }
 
     private void HintDisable()
@@ -282,13 +182,7 @@ public class CustomerAmountCollision : MonoBehaviour
         {
             if (StaticVariables.PaymentType == 1)
             {
-                iTween.ScaleTo(GameObject.Find("CashBox").gameObject, iTween.Hash(new object[]
-                {
-                    "time",
-                    0.5f,
-                    "scale",
-                    new Vector3(0f, 0f, 1f)
-                }));
+                iTween.ScaleTo(GameObject.Find("CashBox").gameObject, iTween.Hash("time", 0.5f, "scale", new Vector3(0f, 0f, 1f)));
             }
             yield return new WaitForSeconds(0.2f);
             CashSlip.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -356,6 +250,5 @@ public class CustomerAmountCollision : MonoBehaviour
             C10.transform.localPosition = new Vector3(-70f, -40f, 0f);
             C10.transform.localScale = new Vector3(1f, 1f, 1f);
         }
-        yield break;
     }
 }

@@ -5,7 +5,7 @@ public class DontDestroy : MonoBehaviour
 {
     private void Start()
     {
-        UnityEngine.Object.DontDestroyOnLoad(gameObject);
+        DontDestroyOnLoad(gameObject);
     }
 
     private void Update()

@@ -10,7 +10,7 @@ public class GPMoveCh1 : MonoBehaviour
     private void Start()
     {
         RandomTime = UnityEngine.Random.Range(9.5f, 10.5f);
-        base.StartCoroutine("MoveCh1");
+        StartCoroutine("MoveCh1");
     }
 
     private void Update()
@@ -22,13 +22,13 @@ public class GPMoveCh1 : MonoBehaviour
         if (!isFlipCh)
         {
             RandomTime = UnityEngine.Random.Range(9.5f, 10.5f);
-            base.transform.localScale = new Vector3(-1f, 1f, 1f);
+            transform.localScale = new Vector3(-1f, 1f, 1f);
             isFlipCh = true;
         }
         else
         {
             RandomTime = UnityEngine.Random.Range(9.5f, 10.5f);
-            base.transform.localScale = new Vector3(1f, 1f, 1f);
+            transform.localScale = new Vector3(1f, 1f, 1f);
             isFlipCh = false;
         }
     }
@@ -36,20 +36,7 @@ public class GPMoveCh1 : MonoBehaviour
     private IEnumerator MoveCh1()
     {
         yield return new WaitForSeconds(0f);
-        iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
-        {
-            "position",
-            new Vector3(-700f, 373f),
-            "time",
-            RandomTime,
-            "easeType",
-            iTween.EaseType.linear,
-            "islocal",
-            true,
-            "looptype",
-            iTween.LoopType.pingPong
-        }));
-        base.InvokeRepeating("Ch1Function", RandomTime, RandomTime);
-        yield break;
+        iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(-700f, 373f), "time", RandomTime, "easeType", iTween.EaseType.linear, "islocal", true, "looptype", iTween.LoopType.pingPong));
+        InvokeRepeating("Ch1Function", RandomTime, RandomTime);
     }
 }

@@ -413,26 +413,23 @@ public class SelectionScript : MonoBehaviour {
 		yield return new WaitForSeconds(1.6f);
 		if(StaticVariables.CategorySelect==1)
 		{
-			for(int i=0;i<10;)
+			for(int i=0;i<10;i++)
 			{
 				LevelsC1[i].gameObject.SetActive(false);
-				i++;
 			}
 		}
 		else if(StaticVariables.CategorySelect==2)
 		{
-			for(int i=0;i<10;)
+			for(int i=0;i<10;i++)
 			{
 				LevelsC2[i].gameObject.SetActive(false);
-				i++;
 			}
 		}
 		else if(StaticVariables.CategorySelect==3)
 		{
-			for(int i=0;i<10;)
+			for(int i=0;i<10;i++)
 			{
 				LevelsC3[i].gameObject.SetActive(false);
-				i++;
 			}
 		}
 		
