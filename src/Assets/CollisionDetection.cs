@@ -275,7 +275,7 @@ public class CollisionDetection : MonoBehaviour
 			iTween.ScaleTo (GameObject.Find ("CustomersList").transform.GetChild (0).transform.GetChild (3).gameObject, iTween.Hash ("time", 0.5f, "scale", Vector3.zero, "easeType", iTween.EaseType.easeInBounce));
 			yield return new WaitForSeconds (0.5f);	
 			StaticVariables.RandomItem = NewRandomItem ();
-			GameObject.Find ("CustomersList").transform.GetChild (0).transform.GetChild (3).GetChild (0).GetComponent<Image> ().sprite = Resources.Load<Sprite> ("CustomerItems/Category" + StaticVariables.CategorySelect + "/Item" + StaticVariables.RandomItem) as Sprite;
+			GameObject.Find ("CustomersList").transform.GetChild (0).transform.GetChild (3).GetChild (0).GetComponent<Image> ().sprite = Resources.Load<Sprite> ("CustomerItems/Category" + StaticVariables.CategorySelect + "/Item" + StaticVariables.RandomItem);
 			yield return new WaitForSeconds (1f);	
 
 			ShopperBag.GetComponent<BoxCollider2D> ().enabled = false;

@@ -92,7 +92,7 @@ public class LevelTargetScript : MonoBehaviour
 			CustomerTarget2.GetComponent<Text>().text = StaticVariables.TotalCustomersInLevel[StaticVariables.CurrentLevel-1].ToString();
 			float timeAllowedCustomer = StaticVariables.TotalCustomersInLevel[StaticVariables.CurrentLevel-1]*StaticVariables.timeArray[StaticVariables.CurrentLevel-1];
 			float timeAllowedMins = timeAllowedCustomer/60f;
-			double timeAllowedFinalRound = System.Math.Round((double)timeAllowedMins,2);
+			double timeAllowedFinalRound = System.Math.Round(timeAllowedMins,2);
 
 			TargetText2.SetActive(true);
 			TimeAllowed.GetComponent<Text>().text = timeAllowedFinalRound.ToString();

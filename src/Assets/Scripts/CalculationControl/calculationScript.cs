@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Collections;
 using System;
 using System.Collections.Generic;
 using UnityEngine.UI;
@@ -1428,8 +1427,8 @@ public class calculationScript : MonoBehaviour {
 					"time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
 				StartCoroutine("DollarAnim", walletHaveDollars[cash].transform.gameObject);
 				iTween.ScaleTo (CashBox.gameObject, iTween.Hash ("time", 0.5f, "scale", Vector3.one));
-				for (int i = 0; i < walletHaveDollars [cash].transform.transform.childCount; i++) {
-					walletHaveDollars [cash].transform.transform.GetChild (i).transform.gameObject.tag = "Untagged";
+				for (int i = 0; i < walletHaveDollars [cash].transform.childCount; i++) {
+					walletHaveDollars [cash].transform.GetChild (i).transform.gameObject.tag = "Untagged";
 				}
 				_zoomManage.ZoomInStart ();
 			}

@@ -67,8 +67,8 @@ public class ReturnAmountCollision : MonoBehaviour {
 					
 					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						Destroy(collisionObject.gameObject, 1);
-						GameObject coinLive = (GameObject)Instantiate(Dollar1);
-						coinLive.transform.SetParent(ReturnAmountParent.transform.transform, true);
+						GameObject coinLive = Instantiate(Dollar1);
+						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(-176f,82f,0));
 					}else if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmount){
@@ -92,7 +92,7 @@ public class ReturnAmountCollision : MonoBehaviour {
 					
 					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						Destroy(collisionObject.gameObject, 1);
-						GameObject coinLive = (GameObject)Instantiate(Dollar2);
+						GameObject coinLive = Instantiate(Dollar2);
 						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(-46f,82f,0));
@@ -118,7 +118,7 @@ public class ReturnAmountCollision : MonoBehaviour {
 					
 					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						Destroy(collisionObject.gameObject, 1);
-						GameObject coinLive = (GameObject)Instantiate(Dollar5);
+						GameObject coinLive = Instantiate(Dollar5);
 						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(84f,84f,0));
@@ -145,7 +145,7 @@ public class ReturnAmountCollision : MonoBehaviour {
 					
 					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						Destroy(collisionObject.gameObject, 1);
-						GameObject coinLive = (GameObject)Instantiate(Dollar10);
+						GameObject coinLive = Instantiate(Dollar10);
 						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(-185f,23f,0));
@@ -171,7 +171,7 @@ public class ReturnAmountCollision : MonoBehaviour {
 					
 					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						Destroy(collisionObject.gameObject, 1);
-						GameObject coinLive = (GameObject)Instantiate(Dollar20);
+						GameObject coinLive = Instantiate(Dollar20);
 						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(-44f,21f,0));
@@ -196,7 +196,7 @@ public class ReturnAmountCollision : MonoBehaviour {
 					
 					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						Destroy(collisionObject.gameObject, 1);
-						GameObject coinLive = (GameObject)Instantiate(Dollar50);
+						GameObject coinLive = Instantiate(Dollar50);
 						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(91f, 23f,0f));
@@ -221,7 +221,7 @@ public class ReturnAmountCollision : MonoBehaviour {
 					
 					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						Destroy(collisionObject.gameObject, 1);
-						GameObject coinLive = (GameObject)Instantiate(Dollar100);
+						GameObject coinLive = Instantiate(Dollar100);
 						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(-197f, -46f,0f));
@@ -252,7 +252,7 @@ public class ReturnAmountCollision : MonoBehaviour {
 					
 					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						Destroy(collisionObject.gameObject, 1);
-						GameObject coinLive = (GameObject)Instantiate(Cent50);
+						GameObject coinLive = Instantiate(Cent50);
 						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(115f, -42f,0f));
@@ -280,7 +280,7 @@ public class ReturnAmountCollision : MonoBehaviour {
 					
 					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						Destroy(collisionObject.gameObject, 1);
-						GameObject coinLive = (GameObject)Instantiate(Cent25);
+						GameObject coinLive = Instantiate(Cent25);
 						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(20f, -42f,0f));
@@ -309,7 +309,7 @@ public class ReturnAmountCollision : MonoBehaviour {
 					
 					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						Destroy(collisionObject.gameObject, 1);
-						GameObject coinLive = (GameObject)Instantiate(Cent10);
+						GameObject coinLive = Instantiate(Cent10);
 						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(-70f, -40f,0f));
@@ -336,7 +336,7 @@ public class ReturnAmountCollision : MonoBehaviour {
 					
 					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						Destroy(collisionObject.gameObject, 1);
-						GameObject coinLive = (GameObject)Instantiate(Cent5);
+						GameObject coinLive = Instantiate(Cent5);
 						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(15f, -10f,0f));
@@ -363,7 +363,7 @@ public class ReturnAmountCollision : MonoBehaviour {
 					if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 						
 						Destroy(collisionObject.gameObject, 1);
-						GameObject coinLive = (GameObject)Instantiate(Cent1);
+						GameObject coinLive = Instantiate(Cent1);
 						coinLive.transform.SetParent(ReturnAmountParent.transform, true);
 						coinLive.transform.localScale = new Vector3(1f,1f,1f);
 						coinLive.transform.localPosition = (new Vector3(148f, 4f,0f));
@@ -445,14 +445,14 @@ public class ReturnAmountCollision : MonoBehaviour {
 
 	private bool checkForReturn(float ReturnSelect){
 		StaticVariables.AmountCalculationForCustomer += ReturnSelect;
-		StaticVariables.AmountCalculationForCustomer = (float)System.Math.Round((double)StaticVariables.AmountCalculationForCustomer, (int)2) ;
+		StaticVariables.AmountCalculationForCustomer = (float)System.Math.Round(StaticVariables.AmountCalculationForCustomer, 2) ;
 		
 		print("Amount Cal:  "+StaticVariables.AmountCalculationForCustomer + "REturn: " + ReturnSelect);
 		//If Paid Amount is equal to Price --> No Return Money
 		if(StaticVariables.AmountCalculationForCustomer == StaticVariables.ReturnAmount){
 			print("Dont Returning Cash");
 			ReturnRupee = StaticVariables.ReturnAmount - StaticVariables.AmountCalculationForCustomer;
-			ReturnRupee = (float)System.Math.Round((double)ReturnRupee, (int)1) ;
+			ReturnRupee = (float)System.Math.Round(ReturnRupee, 1) ;
             if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CategorySelect) == 0)
             {
                 ReturnTextMachine.GetComponent<Text>().text = ReturnRupee.ToString();
@@ -464,7 +464,7 @@ public class ReturnAmountCollision : MonoBehaviour {
 			return true ;
 		}else if(StaticVariables.AmountCalculationForCustomer < StaticVariables.ReturnAmount){
 			ReturnRupee = StaticVariables.ReturnAmount - StaticVariables.AmountCalculationForCustomer;
-			ReturnRupee = (float)System.Math.Round((double)ReturnRupee, (int)2) ;
+			ReturnRupee = (float)System.Math.Round(ReturnRupee, 2) ;
             if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CategorySelect) == 0)
             {
                 ReturnTextMachine.GetComponent<Text>().text = ReturnRupee.ToString();
@@ -476,9 +476,9 @@ public class ReturnAmountCollision : MonoBehaviour {
 			return true ;
 		}else{
 			StaticVariables.AmountCalculationForCustomer -= ReturnSelect;
-			StaticVariables.AmountCalculationForCustomer = (float)System.Math.Round((double)StaticVariables.AmountCalculationForCustomer, (int)2) ;
+			StaticVariables.AmountCalculationForCustomer = (float)System.Math.Round(StaticVariables.AmountCalculationForCustomer, 2) ;
 			ReturnRupee = StaticVariables.ReturnAmount - StaticVariables.AmountCalculationForCustomer;
-			ReturnRupee = (float)System.Math.Round((double)ReturnRupee, (int)2) ;
+			ReturnRupee = (float)System.Math.Round(ReturnRupee, 2) ;
             if (PlayerPrefs.GetInt("BarCode" + StaticVariables.CategorySelect) == 0)
             {
                 ReturnTextMachine.GetComponent<Text>().text = ReturnRupee.ToString();
