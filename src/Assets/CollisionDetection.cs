@@ -335,48 +335,48 @@ public class CollisionDetection : MonoBehaviour
 			else if (price [0] == '9')
 				HintObj.transform.localPosition = new Vector2 (85f, -100f);
 		} else if (StaticVariables.CategorySelect == 2) {
-			string pr = StaticVariables.SweetsPriceList [StaticVariables.RandomItem - 1];
-			if (pr [0] == '1') {
+			string price = StaticVariables.SweetsPriceList [StaticVariables.RandomItem - 1];
+			if (price [0] == '1') {
 				HintObj.transform.localPosition = new Vector2 (-88f, -4f);
-			} else if (pr [0] == '2')
+			} else if (price [0] == '2')
 				HintObj.transform.localPosition = new Vector2 (-20f, -4f);
-			else if (pr [0] == '3')
+			else if (price [0] == '3')
 				HintObj.transform.localPosition = new Vector2 (55f, -4f);
 
-			else if (pr [0] == '4')
+			else if (price [0] == '4')
 				HintObj.transform.localPosition = new Vector2 (-65f, -55f);
-			else if (pr [0] == '5')
+			else if (price [0] == '5')
 				HintObj.transform.localPosition = new Vector2 (8f, -55f);
-			else if (pr [0] == '6')
+			else if (price [0] == '6')
 				HintObj.transform.localPosition = new Vector2 (70f, -55f);
 
-			else if (pr [0] == '7')
+			else if (price [0] == '7')
 				HintObj.transform.localPosition = new Vector2 (-50f, -100f);
-			else if (pr [0] == '8')
+			else if (price [0] == '8')
 				HintObj.transform.localPosition = new Vector2 (15f, -100f);
-			else if (pr [0] == '9')
+			else if (price [0] == '9')
 				HintObj.transform.localPosition = new Vector2 (85f, -100f);
 		} else if (StaticVariables.CategorySelect == 3) {
-			string pri = StaticVariables.SnacksPriceList [StaticVariables.RandomItem - 1];
-			if (pri [0] == '1') {
+			string price = StaticVariables.SnacksPriceList [StaticVariables.RandomItem - 1];
+			if (price [0] == '1') {
 				HintObj.transform.localPosition = new Vector2 (-88f, -4f);
-			} else if (pri [0] == '2')
+			} else if (price [0] == '2')
 				HintObj.transform.localPosition = new Vector2 (-20f, -4f);
-			else if (pri [0] == '3')
+			else if (price [0] == '3')
 				HintObj.transform.localPosition = new Vector2 (55f, -4f);
 
-			else if (pri [0] == '4')
+			else if (price [0] == '4')
 				HintObj.transform.localPosition = new Vector2 (-65f, -55f);
-			else if (pri [0] == '5')
+			else if (price [0] == '5')
 				HintObj.transform.localPosition = new Vector2 (8f, -55f);
-			else if (pri [0] == '6')
+			else if (price [0] == '6')
 				HintObj.transform.localPosition = new Vector2 (70f, -55f);
 
-			else if (pri [0] == '7')
+			else if (price [0] == '7')
 				HintObj.transform.localPosition = new Vector2 (-50f, -100f);
-			else if (pri [0] == '8')
+			else if (price [0] == '8')
 				HintObj.transform.localPosition = new Vector2 (15f, -100f);
-			else if (pri [0] == '9')
+			else if (price [0] == '9')
 				HintObj.transform.localPosition = new Vector2 (85f, -100f);
 		}
 	}
