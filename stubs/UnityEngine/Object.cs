@@ -284,6 +284,10 @@ namespace UnityEngine
 		public Coroutine StartCoroutine (string methodName, object value)
 		{
 			MethodInfo m = Engine.Method (GetType (), methodName);
+			if (value != null && m.GetParameters ().Length == 0) {
+				Debug.LogError ("Failed to call function " + methodName + ": it takes no parameter");
+				return null;
+			}
 			return StartCoroutine ((IEnumerator)m.Invoke (this, m.GetParameters ().Length == 0 ? null : new object[] { value }));
 		}
 

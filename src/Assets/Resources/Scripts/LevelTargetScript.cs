@@ -903,9 +903,9 @@ public class LevelTargetScript : MonoBehaviour
 	{
 		            yield return new WaitForSeconds(1.5f);
 		            AsyncOperation async = Application.LoadLevelAsync("SelectionScene");
+		FlurryAnalyticsCheck.EndSessionFlurry();
 		            while(!async.isDone)
 		                        yield return null;
-		FlurryAnalyticsCheck.EndSessionFlurry();
 	}
 	public void RateUsClicked()
 	{
@@ -996,7 +996,7 @@ public class LevelTargetScript : MonoBehaviour
 			LevelTargetPopup.transform.localPosition = new Vector3(0, 0, 0);
 		}
 		StartCoroutine ("PopupReverseAnimStore",this.StorePopup);
-		StartCoroutine("SelectStoreBtnActive",this.StorePopup);
+		StartCoroutine("SelectStoreBtnActive");
 
 		if(StaticVariables.CategorySelect == 1)
 		{
