@@ -402,11 +402,11 @@ public class SelectionScript : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(1.5f);
 		AsyncOperation async=Application.LoadLevelAsync("Splash");
+		FlurryAnalyticsCheck.EndSessionFlurry();
 		while(!async.isDone)
 		{
 			yield return null;
 		}
-		FlurryAnalyticsCheck.EndSessionFlurry();
 	}
 	IEnumerator OpenCategoryInActive()
 	{
@@ -472,11 +472,11 @@ public class SelectionScript : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(1.5f);
 		AsyncOperation async=Application.LoadLevelAsync("GamePlay");
+		FlurryAnalyticsCheck.EndSessionFlurry();
 		while(!async.isDone)
 		{
 			yield return null;
 		}
-		FlurryAnalyticsCheck.EndSessionFlurry();
 	}
 	void setParticlePosition()
 	{

@@ -63,11 +63,11 @@ public class SplashScript : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(1.5f);
 		AsyncOperation async=Application.LoadLevelAsync("SelectionScene");
+		FlurryAnalyticsCheck.EndSessionFlurry();
 		while(!async.isDone)
 		{
 			yield return null;
 		}
-		FlurryAnalyticsCheck.EndSessionFlurry();
 	}
 	public void MoreClicked()
 	{

@@ -1756,10 +1756,10 @@ public class calculationScript : MonoBehaviour {
 		
 		yield return new WaitForSeconds (1.5f);
 		AsyncOperation async = Application.LoadLevelAsync ("SelectionScene");
+		FlurryAnalyticsCheck.EndSessionFlurry ();
 		while (!async.isDone) {
 			yield return null;
 		}
-		FlurryAnalyticsCheck.EndSessionFlurry ();
 	}
 
 	public void LevelSelectionButton() {
