@@ -187,9 +187,12 @@ public class CollisionDetection : MonoBehaviour
 
 	private IEnumerator ItemReset (GameObject obj)
 	{
-		obj.SetActive (false);
+		bool dropping = iTween.Count (obj) > 0;
+		if (!dropping) {
+			obj.SetActive (false);
 
-		obj.transform.localPosition = new Vector3 (-905f, 470f, 0f);
+			obj.transform.localPosition = new Vector3 (-905f, 470f, 0f);
+		}
 		print ("CustomerItems == " + StaticVariables.CustomerItemsPurchased);
 
 		if (StaticVariables.CategorySelect == 1) {
@@ -205,6 +208,8 @@ public class CollisionDetection : MonoBehaviour
 
 		CustomerList.transform.GetChild (0).GetChild (4).GetChild (StaticVariables.CustomerItemsPurchased).gameObject.SetActive (true);
 		yield return new WaitForSeconds (2f);
+		if (dropping)
+			obj.SetActive (false);
 		if (obj.name == "ItemOnBelt1") {
 			obj.transform.localPosition = new Vector3 (-796f, 376f, 0f);
 		} else if (obj.name == "Items2") {
